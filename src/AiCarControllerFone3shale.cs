@@ -224,7 +224,7 @@ public GameObject waiting;
 		panic = false;
         Reverseie = true;
 		engineTorque = originalpower;
-        GetComponent<WaypointProgressTrackerSU2Demo>().enabled = false;
+        GetComponent<MonsterWaypointPath>().enabled = false;
         Navigate = false;
 
         // FixedUpdate multiplies this by engineTorque and 10, so the reverse torque is forty times
@@ -237,7 +237,7 @@ public GameObject waiting;
 		verticalInput = 4;
 
         yield return new WaitForSeconds(0.55f);
-        GetComponent<WaypointProgressTrackerSU2Demo>().enabled = true;
+        GetComponent<MonsterWaypointPath>().enabled = true;
         Navigate = true;
         yield return new WaitForSeconds(0.5f);
         // Starting from -1, the stuck timer needs 2.75 s below 3 mph before another reverse can
@@ -250,7 +250,7 @@ public GameObject waiting;
 		panic = false;
         Reverseie = true;
 		engineTorque = originalpower;
-        GetComponent<WaypointProgressTrackerSU2Demo>().enabled = false;
+        GetComponent<MonsterWaypointPath>().enabled = false;
         Navigate = false;
 
         verticalInput = -40;
@@ -261,7 +261,7 @@ public GameObject waiting;
 		verticalInput = 4;
 
         yield return new WaitForSeconds(0.55f);
-        GetComponent<WaypointProgressTrackerSU2Demo>().enabled = true;
+        GetComponent<MonsterWaypointPath>().enabled = true;
         Navigate = true;
         yield return new WaitForSeconds(0.5f);
         stucktime = -1;
@@ -275,7 +275,7 @@ public GameObject waiting;
 	panic = false;
         Reverseie = true;
 		engineTorque = originalpower;
-        GetComponent<WaypointProgressTrackerSU2Demo>().enabled = false;
+        GetComponent<MonsterWaypointPath>().enabled = false;
         Navigate = false;
 
         verticalInput = -40;
@@ -286,7 +286,7 @@ public GameObject waiting;
 		verticalInput = 4;
 
         yield return new WaitForSeconds(0.55f);
-        GetComponent<WaypointProgressTrackerSU2Demo>().enabled = true;
+        GetComponent<MonsterWaypointPath>().enabled = true;
         Navigate = true;
         yield return new WaitForSeconds(0.5f);
         stucktime = -1;
@@ -385,7 +385,7 @@ public GameObject waiting;
         // stop.
         if (!Navigate && Reverseie == false)
         {
-            GetComponent<WaypointProgressTrackerBanger>().enabled = false;
+            GetComponent<MonsterWaypointPath>().enabled = false;
             horizontalInput = -0.25f;
 			GetComponent<Rigidbody>().drag = 0.6f;
 

@@ -23,9 +23,9 @@ public class BestTimes : MonoBehaviour {
 						// seconds and tenths digit 4, shown as 1:23.4.
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						// Dividing by 10 then taking % 10 keeps the hundredths digit, shown after
+						// Dividing by 100 then taking % 10 keeps the tenths digit, shown after
 						// the point.
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage1.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 						two = true;
 				}
@@ -34,7 +34,7 @@ public class BestTimes : MonoBehaviour {
 						totalTimett = PlayerPrefs.GetInt ("stage2time");				
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage2.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 						three = true;
 				}
@@ -45,7 +45,7 @@ public class BestTimes : MonoBehaviour {
 						totalTimett = PlayerPrefs.GetInt ("stage3time", 99999999);
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage3.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 						four = true;
 				}
@@ -54,7 +54,7 @@ public class BestTimes : MonoBehaviour {
 						totalTimett = PlayerPrefs.GetInt ("stage4time");				
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage4.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 						five = true;
 				}
@@ -63,7 +63,7 @@ public class BestTimes : MonoBehaviour {
 						totalTimett = PlayerPrefs.GetInt ("stage5time");				
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage5.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 			if (totalTimett > 0) {
 				check5 = true;
@@ -76,7 +76,7 @@ public class BestTimes : MonoBehaviour {
 			totalTimett = PlayerPrefs.GetInt ("stage6time");				
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage6.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 						seven = true;
 
@@ -86,7 +86,7 @@ public class BestTimes : MonoBehaviour {
 						totalTimett = PlayerPrefs.GetInt ("stage7time");				
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage7.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 						eight = true;
 
@@ -96,7 +96,7 @@ public class BestTimes : MonoBehaviour {
 						totalTimett = PlayerPrefs.GetInt ("stage8time");				
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage8.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 						nine = true;
 
@@ -106,7 +106,7 @@ public class BestTimes : MonoBehaviour {
 						totalTimett = PlayerPrefs.GetInt ("stage9time");				
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage9.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 						ten = true;
 
@@ -116,7 +116,7 @@ public class BestTimes : MonoBehaviour {
 						totalTimett = PlayerPrefs.GetInt ("stage10time");				
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						totaltimestage10.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 			if (totalTimett > 0) {
 				check10= true;
@@ -135,7 +135,7 @@ public class BestTimes : MonoBehaviour {
 				totalTimett = PlayerPrefs.GetInt ("stage1time") + PlayerPrefs.GetInt ("stage2time") + PlayerPrefs.GetInt ("stage3time") + PlayerPrefs.GetInt ("stage4time") + PlayerPrefs.GetInt ("stage5time");				
 				minutes = totalTimett / 60000 % 60;
 				secconds = totalTimett / 1000 % 60;
-				hSecconds = totalTimett / 10 % 10;
+				hSecconds = totalTimett / 100 % 10;
 				times1to5.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 				PlayerPrefs.SetInt ("total21to25",totalTimett);
 			}
@@ -148,7 +148,7 @@ public class BestTimes : MonoBehaviour {
 				totalTimett = PlayerPrefs.GetInt ("stage6time") + PlayerPrefs.GetInt ("stage7time") + PlayerPrefs.GetInt ("stage8time") + PlayerPrefs.GetInt ("stage9time") + PlayerPrefs.GetInt ("stage10time");				
 				minutes = totalTimett / 60000 % 60;
 				secconds = totalTimett / 1000 % 60;
-				hSecconds = totalTimett / 10 % 10;
+				hSecconds = totalTimett / 100 % 10;
 				times6to10.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 				PlayerPrefs.SetInt ("total26to30",totalTimett);
 				
@@ -164,7 +164,7 @@ public class BestTimes : MonoBehaviour {
 			totalTimett = PlayerPrefs.GetInt ("total21to25") + PlayerPrefs.GetInt ("total26to30");				
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
-						hSecconds = totalTimett / 10 % 10;
+						hSecconds = totalTimett / 100 % 10;
 						times1to10.text = string.Format ("{0:0}:{1:00}.{2:0}", minutes, secconds, hSecconds);
 			if (PlayerPrefs.GetInt ("stage10time") > 0) {
 				PlayerPrefs.SetInt ("total21to30",totalTimett);

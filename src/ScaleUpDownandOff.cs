@@ -718,6 +718,7 @@ public class ScaleUpDownandOff : MonoBehaviour
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("pro3", 1);
             buybutton.SetActive(false);
+            startbutton.SetActive(true);
         }
         if(rewardpicked == 7 && money < cost){
             StartCoroutine("nomoneyroutine",0);

@@ -147,7 +147,7 @@ public class TimerCircuit : MonoBehaviour
             // despite its name.
             int hoursInt = (besttime / 60000) % 60;
             int minutesInt = (besttime / 1000) % 60;
-            int milliSecondsInt = (besttime / 10) % 10;
+            int milliSecondsInt = (besttime / 100) % 10;
             fastest.text = "Fastest " + string.Format("{0:0}:{1:00}.{2:0}",hoursInt, minutesInt, milliSecondsInt);
             updatefastest = false;
         }
@@ -205,7 +205,7 @@ public class TimerCircuit : MonoBehaviour
             totalTimett += Mathf.FloorToInt(Time.deltaTime *1000) ;
             int hoursInt = (totalTimett / 60000) % 60;
             int minutesInt = (totalTimett / 1000) % 60;
-            int milliSecondsInt = (totalTimett / 10) % 10;
+            int milliSecondsInt = (totalTimett / 100) % 10;
             totaltime.text = string.Format("{0:0}:{1:00}.{2:0}",hoursInt, minutesInt, milliSecondsInt);
         }
 

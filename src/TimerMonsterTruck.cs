@@ -114,10 +114,10 @@ public class TimerMonsterTruck : MonoBehaviour {
 				// as faster.
 				besttime = PlayerPrefs.GetInt ("stage1time", 99999999);
 				// Millisecond split: 83456 ms gives 83456 / 60000 % 60 = 1 min, 83456 / 1000 % 60
-				// = 23 s, 83456 / 10 % 10 = 5, shown as "1:23.5".
+				// = 23 s, 83456 / 100 % 10 = 4, shown as "1:23.4".
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			}
 		}
@@ -127,7 +127,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				besttime = PlayerPrefs.GetInt ("stage2time", 99999999);
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			
 			}
@@ -138,7 +138,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				besttime = PlayerPrefs.GetInt ("stage3time", 99999999);
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			
 			}
@@ -150,7 +150,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				besttime = PlayerPrefs.GetInt ("stage4time", 99999999);
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			
 			}
@@ -161,7 +161,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				besttime = PlayerPrefs.GetInt ("stage5time", 99999999);
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			
 			}
@@ -172,7 +172,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				besttime = PlayerPrefs.GetInt ("stage6time", 99999999);
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			
 			}
@@ -183,7 +183,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				besttime = PlayerPrefs.GetInt ("stage7time", 99999999);
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			
 			}
@@ -194,7 +194,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				besttime = PlayerPrefs.GetInt ("stage8time", 99999999);
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			
 			}
@@ -205,7 +205,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				besttime = PlayerPrefs.GetInt ("stage9time", 99999999);
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			
 			}
@@ -216,7 +216,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				besttime = PlayerPrefs.GetInt ("stage10time", 99999999);
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 			
 			}
@@ -323,7 +323,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 
 				var mins = besttime / 60000 % 60;
 				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 10 % 10;
+				var milsecs = besttime / 100 % 10;
 				fastest.text = "Fastest " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 				updatefastest = false;
 
@@ -463,7 +463,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 			totalTimett += Mathf.FloorToInt (Time.deltaTime * 1000);
 			var mins = totalTimett / 60000 % 60;
 			var secsends = totalTimett / 1000 % 60;
-			var milsecs = totalTimett / 10 % 10;
+			var milsecs = totalTimett / 100 % 10;
 			totaltime.text = string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
 		}
 
