@@ -303,10 +303,11 @@ public static class Scenes
         chase.enemyobj = runaway;
         chase.player = car;
         chase.dontstart = true;
+        chase.time = 45;
         chase.Arrow = Add<LookAtTargetController>(Obj("Arrow", car, 0, 3, 0));
         GameObject lights = Obj("PoliceLights", car, 0, 2, 0);
         Add<Renderer>(lights);
-        Fill(Add<FlashPoliceLights>(lights));
+        Fill(Add<FlashPoliceLights>(lights)).materials = new[] { new Material { name = "Blue" }, new Material { name = "Red" } };
         chase.policelights = lights;
         chase.music = Obj("ChaseMusic");
         Add<AudioSource>(chase.music);
