@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -24,6 +25,9 @@ public static class Program
 
     public static void Start()
     {
+        // The scripts' internet checks go through this proxy: a local one (TRUCKS_PROXY), never
+        // the address that the scripts name.
+        WebRequest.DefaultWebProxy = new WebProxy(Environment.GetEnvironmentVariable("TRUCKS_PROXY") ?? "http://127.0.0.1:3128");
         Scenes.Register();
         EngineHost.Load("MainMenu");
         EngineHost.Frame();

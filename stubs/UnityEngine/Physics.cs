@@ -68,8 +68,8 @@ namespace UnityEngine
         public float radius = 0.5f;
         public float suspensionDistance = 0.3f;
         public JointSpring suspensionSpring;
-        public WheelFrictionCurve forwardFriction;
-        public WheelFrictionCurve sidewaysFriction;
+        public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { extremumSlip = 0.4f, extremumValue = 1, asymptoteSlip = 0.8f, asymptoteValue = 0.5f, stiffness = 1 };
+        public WheelFrictionCurve sidewaysFriction = new WheelFrictionCurve { extremumSlip = 0.2f, extremumValue = 1, asymptoteSlip = 0.5f, asymptoteValue = 0.75f, stiffness = 1 };
 
         /// <summary>Casts down over suspensionDistance + radius; the slips come from the body's velocity at the wheel.</summary>
         public bool GetGroundHit(out WheelHit hit)
