@@ -123,9 +123,9 @@ public static class Scenes
         EnableTruckBody bodies = Fill(Add<EnableTruckBody>(car));
         Hide(bodies.cowtruck, bodies.mtrucktruck, bodies.duke, bodies.rebelholgate, bodies.police, bodies.trucking, bodies.orrtruck,
              bodies.banger, bodies.taxi, bodies.monsterbus, bodies.van, bodies.nascar, bodies.rebeldicken);
-        Fill(Add<ShadowFake>(car));
+        Add<ShadowFake>(car).shadow = Obj("Shadow").transform;
         foreach (WheelCollider wheel in car.GetComponentsInChildren<WheelCollider>())
-            Add<TireToWheel>(Obj(wheel.name + "Mesh", car, wheel.transform.position.x, 0.5f, wheel.transform.position.z)).wheelCollider = wheel;
+            Add<TireToWheel>(Obj("Mesh", wheel.gameObject, wheel.transform.position.x, 0.5f, wheel.transform.position.z)).wheelCollider = wheel;
         GameObject arrow = Obj("Arrow", car, 0, 3, 0);
         LookAtTargetController look = Add<LookAtTargetController>(arrow);
 

@@ -22,8 +22,8 @@ static class Game
         SwipeManager.swipeDirection = Swipe.None;
         UnityEngine.Random.InitState(1);
         WebRequest.DefaultWebProxy = new WebProxy(ClosedProxy);
-        if (before != null) before();
         Scenes.Register();
+        if (before != null) before();
         EngineHost.Load(scene);
         EngineHost.Frame();
     }
