@@ -46,7 +46,7 @@ public static class Program
 
     static Component Component(GameObject go, string type)
     {
-        return go.GetComponentsInChildren<Component>().Where(c => c.gameObject == go).FirstOrDefault(c => c.GetType().Name == type)
+        return go.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == type)
             ?? throw new ArgumentException(go.name + " has no " + type);
     }
 
@@ -164,7 +164,7 @@ public static class Program
     static void ShowObject(GameObject go)
     {
         Console.WriteLine(Path(go) + (go.activeInHierarchy ? " (active)" : " (inactive)") + " at " + go.transform.position);
-        foreach (Component c in go.GetComponentsInChildren<Component>().Where(c => c.gameObject == go))
+        foreach (Component c in go.GetComponents<Component>())
         {
             if (c is Transform) continue;
             var fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)

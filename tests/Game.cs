@@ -50,12 +50,12 @@ static class Game
     }
 
     /// <summary>A local HTTP proxy on 127.0.0.1 that answers one request with this body.</summary>
-    public static Task Proxy(string body)
+    public static void Proxy(string body)
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
-        return Task.Run(() =>
+        Task.Run(() =>
         {
             using (TcpClient client = listener.AcceptTcpClient())
             using (NetworkStream stream = client.GetStream())

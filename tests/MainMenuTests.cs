@@ -135,12 +135,12 @@ public class MainMenuTests
     public void DukesChaseLoadsOnlyWhenThePageHasTheMarker()
     {
         Game.Load("MainMenu");
-        Game.Proxy("<html>a page with no marker at all</html>").Wait(0);
+        Game.Proxy("<html>a page with no marker at all</html>");
         Game.Do("click MainMenuMTM.PoliceDukesChase");
         Assert.Equal("MainMenu", EngineHost.loadedScene);
         Assert.False(Game.Active("MenuManager/nointernet"));
 
-        Game.Proxy("<html itemtype=\"http://schema.org/WebPage\">").Wait(0);
+        Game.Proxy("<html itemtype=\"http://schema.org/WebPage\">");
         Game.Do("click MainMenuMTM.PoliceDukesChase");
         Assert.Equal("PoliceDukesChase", EngineHost.loadedScene);
     }

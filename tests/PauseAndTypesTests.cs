@@ -46,7 +46,7 @@ public class PauseAndTypesTests
         Assert.False(Reloaded());
 
         Race();
-        Game.Proxy("<html itemtype=\"http://schema.org/WebPage\">").Wait(0);
+        Game.Proxy("<html itemtype=\"http://schema.org/WebPage\">");
         Game.Do("click PauseMenu.Restart");
         Assert.True(Reloaded());
         Assert.Equal(1, Advertisement.shown);

@@ -78,9 +78,7 @@ namespace GooglePlayGames.BasicApi
     {
         Success = 1,
         SuccessWithStale = 2,
-        InternalError = -1,
-        NotAuthorized = -2,
-        Timeout = -3
+        InternalError = -1
     }
 }
 

@@ -7,11 +7,11 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool mute;
-        public bool isPlaying { get; private set; }
+        /// <summary>How often it was asked to play.</summary>
         public int plays;
 
-        public void Play() { isPlaying = true; plays++; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { plays++; }
+        public void Stop() { }
         public void PlayOneShot(AudioClip clip) { plays++; }
     }
 

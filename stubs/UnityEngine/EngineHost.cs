@@ -258,8 +258,8 @@ namespace UnityEngine
 
         // Input from the device.
         public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
-        public static void MouseDown(Vector3 position) { Input.mousePosition = position; Input.buttons[0] = Input.down[0] = true; }
-        public static void MouseUp(Vector3 position) { Input.mousePosition = position; Input.buttons[0] = false; Input.up[0] = true; }
+        public static void MouseDown(Vector3 position) { Input.mousePosition = position; Input.down[0] = true; }
+        public static void MouseUp(Vector3 position) { Input.mousePosition = position; Input.up[0] = true; }
     }
 
     public sealed class Coroutine

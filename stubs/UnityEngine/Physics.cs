@@ -58,7 +58,6 @@ namespace UnityEngine
         public Vector3 point;
         public float forwardSlip;
         public float sidewaysSlip;
-        public Collider collider;
     }
 
     public class WheelCollider : Collider
@@ -82,7 +81,6 @@ namespace UnityEngine
             Vector3 v = body == null ? Vector3.zero : body.velocity;
             Quaternion heading = transform.rotation * Quaternion.Euler(0, steerAngle, 0);
             hit.point = ground.point;
-            hit.collider = ground.collider;
             hit.sidewaysSlip = Vector3.Dot(v, heading * Vector3.right);
             hit.forwardSlip = 0;
             return true;
@@ -109,7 +107,6 @@ namespace UnityEngine
         public Vector3 point;
         public float distance;
         public Collider collider;
-        public Transform transform { get { return collider.transform; } }
     }
 
     public static class Physics

@@ -39,10 +39,8 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
         public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
-        public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
         public static void SetInt(string key, int value) { keys[key] = value; }
         public static void SetFloat(string key, float value) { keys[key] = value; }
-        public static void SetString(string key, string value) { keys[key] = value; }
         public static bool HasKey(string key) { return keys.ContainsKey(key); }
         public static void DeleteAll() { keys.Clear(); }
         public static void Save() { }
@@ -51,16 +49,15 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        internal static readonly bool[] buttons = new bool[3], down = new bool[3], up = new bool[3];
+        internal static readonly bool[] down = new bool[3], up = new bool[3];
         public static Vector3 mousePosition { get; internal set; }
 
         public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
-        public static bool GetMouseButton(int button) { return buttons[button]; }
         public static bool GetMouseButtonDown(int button) { return down[button]; }
         public static bool GetMouseButtonUp(int button) { return up[button]; }
 
         internal static void EndFrame() { Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); }
-        internal static void Clear() { axes.Clear(); Array.Clear(buttons, 0, 3); EndFrame(); mousePosition = Vector3.zero; }
+        internal static void Clear() { axes.Clear(); EndFrame(); mousePosition = Vector3.zero; }
     }
 
     public static class Debug
@@ -80,18 +77,16 @@ namespace UnityEngine
     {
         public static int width { get; private set; }
         public static int height { get; private set; }
-        public static bool fullScreen { get; private set; }
         public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
             Screen.width = width;
             Screen.height = height;
-            fullScreen = fullscreen;
         }
     }
 
-    public enum ConnectionTesterStatus { Error = -2, Undetermined = -1, PublicIPIsConnectable = 0 }
+    public enum ConnectionTesterStatus { Undetermined = -1 }
 
     public static class Network
     {

@@ -46,12 +46,10 @@ namespace UnityEngine
 
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
 
         public Vector3 TransformPoint(Vector3 point) { return rotation * point + position; }
         public Vector3 InverseTransformPoint(Vector3 point) { return Quaternion.Inverse(rotation) * (point - position); }
 
-        public int childCount { get { return children.Count; } }
         public Transform Find(string name) { return children.Find(t => t.name == name); }
 
         public void LookAt(Transform target) { rotation = Quaternion.LookRotation(target.position - position); }
