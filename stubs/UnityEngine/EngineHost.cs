@@ -13,7 +13,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<Behaviour> pendingAwake = new List<Behaviour>();
         static readonly List<KeyValuePair<string, Action>> builders = new List<KeyValuePair<string, Action>>();
         static bool building;
         static object pendingLoad;
@@ -40,7 +39,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in objects) go.destroyed = true;
-            objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); pendingAwake.Clear(); exceptions.Clear();
+            objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); exceptions.Clear();
             pendingLoad = null; building = false; quitRequested = false;
             time = fixedTime = levelLoadTime = 0;
             sceneName = string.Empty; sceneIndex = -1;
