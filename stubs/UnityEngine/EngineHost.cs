@@ -177,7 +177,7 @@ namespace UnityEngine
         {
             return objects.ToArray().Where(g => g.activeInHierarchy)
                 .SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray())
-                .Where(b => b.live && !b.destroyed && b.gameObject.activeInHierarchy);
+                .Where(b => b.live && !b.destroyed);
         }
 
         static void Send(string message)
