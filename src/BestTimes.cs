@@ -40,9 +40,7 @@ public class BestTimes : MonoBehaviour {
 				}
 		if (three) {
 			two=false;
-						// Unlike the other stages, a missing stage 3 time defaults to 99999999
-						// rather than 0, which does not display as 0:00.0.
-						totalTimett = PlayerPrefs.GetInt ("stage3time", 99999999);
+						totalTimett = PlayerPrefs.GetInt ("stage3time");
 						minutes = totalTimett / 60000 % 60;
 						secconds = totalTimett / 1000 % 60;
 						hSecconds = totalTimett / 100 % 10;
@@ -130,8 +128,7 @@ public class BestTimes : MonoBehaviour {
 			// The first-half total is computed and saved only once stage 5 has a time above 0;
 			// otherwise the stored value is left as it was.
 			if (PlayerPrefs.GetInt ("stage5time") > 0) {
-				// The sum is of stored ints, so stage 3's default is not added here; an absent key
-				// reads as 0.
+				// The sum is of stored ints; an absent key reads as 0.
 				totalTimett = PlayerPrefs.GetInt ("stage1time") + PlayerPrefs.GetInt ("stage2time") + PlayerPrefs.GetInt ("stage3time") + PlayerPrefs.GetInt ("stage4time") + PlayerPrefs.GetInt ("stage5time");				
 				minutes = totalTimett / 60000 % 60;
 				secconds = totalTimett / 1000 % 60;

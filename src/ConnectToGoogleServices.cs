@@ -51,12 +51,13 @@ public class ConnectToGoogleServices : MonoBehaviour {
 
 	
 	
-	// Times are in seconds. Missing times default to a very large value rather than 0.
+	// hillclimb and downhill are in seconds; the three totals are BestTimes' milliseconds. Missing
+	// times default to a very large value rather than 0.
 	stage1=PlayerPrefs.GetFloat("hillclimb",1000000000);
 	stage2=PlayerPrefs.GetFloat("downhill",1000000000);
-	stage3=PlayerPrefs.GetFloat("stage21to25",1000000000);
-	stage4=PlayerPrefs.GetFloat("stage26to30",1000000000);
-	stage5=PlayerPrefs.GetFloat("total21to30",1000000000);
+	stage3int=PlayerPrefs.GetInt("total21to25",1000000000);
+	stage4int=PlayerPrefs.GetInt("total26to30",1000000000);
+	stage5int=PlayerPrefs.GetInt("total21to30",1000000000);
 	south=PlayerPrefs.GetInt("southcircuithandicap",0);
 	north=PlayerPrefs.GetInt("northcircuithandicap",0);
 	shortfun=PlayerPrefs.GetInt("shortweight",0);
@@ -69,9 +70,6 @@ public class ConnectToGoogleServices : MonoBehaviour {
 // Seconds are scaled to milliseconds and floored: 83.4567 s becomes 83456.
 stage1int=Mathf.FloorToInt(stage1*1000);
 stage2int=Mathf.FloorToInt(stage2*1000);
-stage3int=Mathf.FloorToInt(stage3*1000);
-stage4int=Mathf.FloorToInt(stage4*1000);
-stage5int=Mathf.FloorToInt(stage5*1000);
 
 
 PlayerPrefs.SetInt("FastestStage1",stage1int);

@@ -772,5 +772,9 @@ public class ScaleUpDownandOff : MonoBehaviour
         }
             //Refresh number
             money = PlayerPrefs.GetInt("Money", 0);
+            // The panel is rebuilt at its present size, so a bought event shows its entry and reward.
+            float grown = scale;
+            OnEnable();
+            scale = grown;
     }  
 }

@@ -109,6 +109,10 @@ public class CampaignTests
         Game.Do("click SpendMoney.semipro1");
         Assert.Equal(3, PlayerPrefs.GetInt("RewardPicked"));
         Assert.True(Game.Active("EventPanel"));
+        Game.Do("wait 1.2", "click ScaleUpDownandOff.quit");
+        Assert.True(Game.Active("Rewards"));
+        Game.Do("wait 1.2");
+        Assert.False(Game.Active("EventPanel"));
     }
 
     [Fact]
@@ -125,23 +129,25 @@ public class CampaignTests
     }
 
     [Fact]
-    public void EventPanelSellsTheEventAndShowsItsStartButton()
+    public void EventPanelSellsTheEventAndItStartsAtOnceForItsEntry()
     {
-        OpenEvent("pro3", () => PlayerPrefs.SetInt("Money", 5000));
-        Assert.Equal("Info, Pro, North Circuit, with 12 others, 3 Laps", Game.Text("EventPanel/infotxt"));
-        Assert.Equal("This will cost Cow Dollars      $ 4000", Game.Text("EventPanel/costtxt"));
+        OpenEvent("rookie1", () => PlayerPrefs.SetInt("Money", 2500));
+        Assert.Equal("Info, Rookie, Short Fun Race, 1 Lap", Game.Text("EventPanel/infotxt"));
+        Assert.Equal("This will cost Cow Dollars      $ 1000", Game.Text("EventPanel/costtxt"));
         Assert.False(Game.Active("Rewards"));
         Game.Do("click ScaleUpDownandOff.buywithcowdollars");
-        Assert.Equal(1000, PlayerPrefs.GetInt("Money"));
-        Assert.Equal(1, PlayerPrefs.GetInt("pro3"));
+        Assert.Equal(1500, PlayerPrefs.GetInt("Money"));
+        Assert.Equal(1, PlayerPrefs.GetInt("rookie1"));
         Assert.True(Game.Active("EventPanel/startbutton"));
         Assert.False(Game.Active("EventPanel/buybutton"));
+        Assert.Equal("Entry $1000", Game.Text("EventPanel/moneytxt"));
+        Assert.Equal("Reward for winning $2000 ($4000)", Game.Text("EventPanel/costtxt"));
         Game.Do("wait 1.2");
         Assert.True(Game.Obj("EventPanel").transform.localScale.x >= 1);
-        Game.Do("click ScaleUpDownandOff.quit");
-        Assert.True(Game.Active("Rewards"));
-        Game.Do("wait 1.2");
-        Assert.False(Game.Active("EventPanel"));
+        Game.Do("click ScaleUpDownandOff.startreward", "click ScaleUpDownandOff.startsrewardrace");
+        Assert.Equal("RaceFullClimb", EngineHost.loadedScene);
+        Assert.Equal(500, PlayerPrefs.GetInt("Money"));
+        Assert.Equal(2000, PlayerPrefs.GetInt("Reward"));
     }
 
     [Fact]

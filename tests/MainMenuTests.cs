@@ -260,5 +260,27 @@ public class MainMenuTests
         Assert.False(Game.Get<ConnectToGoogleServices>("GoogleServices").connecttoleaderboard);
     }
 
+    [Fact]
+    public void TopLevelTotalsGoToTheFastestBoardsInMilliseconds()
+    {
+        Game.Load("MainMenu", () => { PlayerPrefs.SetInt("LevelCompleted", 21); PlayerPrefs.SetInt("LevelNumber", 21); PlayerPrefs.SetInt("Money", 5000); });
+        Assert.Equal("0:00.0", Game.Text("BestTimesBoard/totaltimestage3"));
+        for (int level = 21; level <= 30; level++)
+        {
+            Game.Do("click MainMenuMTM.campaignbt", "wait 0.1");
+            if (level > 21) Game.Do("swipe left");
+            Game.Do("click CampaignEditor.StartGame", "click CampaignEditor.StartRacebt", "wait 4");
+            for (int gate = 1; gate <= 9; gate++) Game.Do("pass Gate" + gate);
+            Game.Do("wait 0.1", "click TimerMonsterTruck.NoThanks", "wait 0.1");
+        }
+        Assert.Equal(30, PlayerPrefs.GetInt("LevelNumber"));
+        Assert.NotEqual("0:00.0", Game.Text("BestTimesBoard/totaltimestage3"));
+        Assert.Equal(Game.Text("BestTimesBoard/times1to5"), Time(PlayerPrefsBoard("YOUR_LEADERBOARD_ID_FASTEST_STAGE3")));
+        Assert.Equal(Game.Text("BestTimesBoard/times6to10"), Time(PlayerPrefsBoard("YOUR_LEADERBOARD_ID_FASTEST_STAGE4")));
+        Assert.Equal(Game.Text("BestTimesBoard/times1to10"), Time(PlayerPrefsBoard("YOUR_LEADERBOARD_ID_FASTEST_STAGE5")));
+        Assert.Equal(PlayerPrefs.GetInt("total21to30"), PlayerPrefsBoard("YOUR_LEADERBOARD_ID_FASTEST_STAGE5"));
+    }
+
     static long PlayerPrefsBoard(string board) { return PlayGamesPlatform.Instance.scores[board]; }
+    static string Time(long ms) { return string.Format("{0:0}:{1:00}.{2:0}", ms / 60000 % 60, ms / 1000 % 60, ms / 100 % 10); }
 }
