@@ -28,6 +28,8 @@ public static class Program
         // The scripts' internet checks go through this proxy: a local one (TRUCKS_PROXY), never
         // the address that the scripts name.
         WebRequest.DefaultWebProxy = new WebProxy(Environment.GetEnvironmentVariable("TRUCKS_PROXY") ?? "http://127.0.0.1:3128");
+        // A clean engine, with the phone's screen that the tests get.
+        EngineHost.Reset();
         Scenes.Register();
         EngineHost.Load("MainMenu");
         EngineHost.Frame();
@@ -62,7 +64,9 @@ public static class Program
                 {
                     string[] tm = w[1].Split('.');
                     Type type = Type.GetType(tm[0] + ", Assembly-CSharp") ?? throw new ArgumentException("no type " + tm[0]);
-                    Component target = EngineHost.sceneObjects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent(type))
+                    // With an object named, its component, active or not, as a button's onClick target.
+                    Component target = w.Length > 2 ? Component(Find(w[2]), tm[0])
+                        : EngineHost.sceneObjects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent(type))
                         .FirstOrDefault(c => c != null) ?? throw new ArgumentException("no active " + tm[0]);
                     target.GetType().GetMethod(tm[1]).Invoke(target, null);
                     EngineHost.Frame();
@@ -74,13 +78,21 @@ public static class Program
                 break;
             case "pass":
                 {
-                    GameObject zone = Find(w[1]), car = Find(w.Length > 2 ? w[2] : "HumanCar");
+                    bool held = float.TryParse(w[w.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) && w.Length > 2;
+                    GameObject zone = Find(w[1]), car = Find(w.Length > (held ? 3 : 2) ? w[2] : "HumanCar");
                     if (!zone.activeInHierarchy || !car.activeInHierarchy) { Console.WriteLine(w[1] + " is not active: nothing is touched"); break; }
-                    foreach (string message in new[] { "OnTriggerEnter", "OnTriggerStay", "OnTriggerExit" })
+                    Touch(car, zone, "OnTriggerEnter");
+                    Touch(car, zone, "OnTriggerStay");
+                    if (held)
                     {
-                        car.SendMessage(message, Collider(zone));
-                        zone.SendMessage(message, Collider(car));
+                        // The car stays in the zone: OnTriggerStay at every physics step for that long.
+                        Inside inside = car.AddComponent<Inside>();
+                        inside.zone = zone;
+                        EngineHost.Run(seconds);
+                        inside.enabled = false;
+                        UnityEngine.Object.Destroy(inside);
                     }
+                    Touch(car, zone, "OnTriggerExit");
                     EngineHost.Frame();
                     break;
                 }
@@ -126,9 +138,16 @@ public static class Program
                 EngineHost.quitRequested = true;
                 break;
             default:
-                Console.WriteLine("Commands: click Type.method, tap Object, pass Zone [Car], hit Object speed [Car], axis Name value, swipe left|right, set Object Type.member value, wait seconds, show [Object], quit");
+                Console.WriteLine("Commands: click Type.method [Object], tap Object, pass Zone [Car] [seconds], hit Object speed [Car], axis Name value, swipe left|right, set Object Type.member value, wait seconds, show [Object], quit");
                 break;
         }
+    }
+
+    /// <summary>A trigger message to both the car and the zone, as the physics engine sends it.</summary>
+    public static void Touch(GameObject car, GameObject zone, string message)
+    {
+        car.SendMessage(message, Collider(zone));
+        zone.SendMessage(message, Collider(car));
     }
 
     static FieldInfo Member(object owner, string name)
@@ -163,7 +182,8 @@ public static class Program
 
     static void ShowObject(GameObject go)
     {
-        Console.WriteLine(Path(go) + (go.activeInHierarchy ? " (active)" : " (inactive)") + " at " + go.transform.position);
+        Console.WriteLine(Path(go) + (go.activeInHierarchy ? " (active)" : " (inactive)") + " at " + go.transform.position
+            + " rotation " + go.transform.rotation.eulerAngles);
         foreach (Component c in go.GetComponents<Component>())
         {
             if (c is Transform) continue;
@@ -179,4 +199,12 @@ public static class Program
         if (v is float) return ((float)v).ToString("0.###", CultureInfo.InvariantCulture);
         return v == null ? "none" : v.ToString();
     }
+}
+
+/// <summary>The host's part of a held `pass`: keeps its car in the zone, OnTriggerStay to both at every physics step.</summary>
+public class Inside : MonoBehaviour
+{
+    public GameObject zone;
+
+    void FixedUpdate() { Program.Touch(gameObject, zone, "OnTriggerStay"); }
 }

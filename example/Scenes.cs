@@ -30,13 +30,16 @@ public static class Scenes
         PickTruck pick = Add<PickTruck>(rig);
         string[] trucks = { "cowtruck", "mtrucktruck", "duke", "rebelholgate", "police", "trucking", "orrtruck", "banger", "taxi", "monsterbus", "van", "nascar", "rebeldicken" };
         for (int i = 0; i < trucks.Length; i++)
-            typeof(PickTruck).GetField(trucks[i]).SetValue(pick, Obj(trucks[i], rig, i * 10 - 60, 0, 30).transform);
-        pick.original = Obj("original", rig, 0, 0, -30).transform;
-        pick.look1 = Obj("look1", rig, -30, 0, 10).transform;
-        pick.look2 = Obj("look2", rig, 30, 0, 10).transform;
+            typeof(PickTruck).GetField(trucks[i]).SetValue(pick, Obj(trucks[i], null, i * 10 - 60, 0, 30).transform);
+        pick.original = Obj("original", null, 0, 0, -30).transform;
+        pick.look1 = Obj("look1", null, -30, 0, 10).transform;
+        pick.look2 = Obj("look2", null, 30, 0, 10).transform;
+        pick.middle = Obj("middle", null, 0, 2, -5).transform;
+        pick.startpos = Obj("startpos", null, 0, 3, -10).transform;
         pick.maincam = Add<Camera>(Obj("MainCamera", rig));
         Fill(pick);
         Hide(pick.carselect);
+        GameObject startRewardRaces = Obj("startrewardraces", rig);
 
         GameObject menus = Obj("MenuManager");
         MainMenuMTM menu = Add<MainMenuMTM>(menus);
@@ -45,6 +48,7 @@ public static class Scenes
         GameObject campaign = Obj("Campaign", menus);
         CampaignEditor editor = Add<CampaignEditor>(campaign);
         editor.carselect = rig;
+        editor.startrewardraces = startRewardRaces;
         Fill(editor);
         Hide(editor.StartRace, editor.watchvideo, editor.startrewardraces);
         menu.campaign = campaign;
@@ -61,6 +65,7 @@ public static class Scenes
         panel.rewards = rewards;
         panel.music = music;
         panel.carselect = rig;
+        panel.startrewardraces = startRewardRaces;
         panel.rookie1price = 1000; panel.rookie2price = 1500; panel.semipro1price = 2000; panel.semipro2price = 2500;
         panel.pro1price = 3000; panel.pro2price = 3500; panel.pro3price = 4000; panel.pro4price = 4500; panel.onlinepackprice = 5000;
         Fill(panel);
@@ -78,15 +83,39 @@ public static class Scenes
         Add<MoveUIbutton>(Obj("PositionColumn", null, 300)).position = true;
         for (int i = 1; i <= 5; i++) Add<LinkstoWebPages>(Obj("Link" + i)).selected = i;
         Add<CloseInstructions>(Obj("CloseInstructions")).instructions = Obj("FirstRunInstructions");
-        Add<FramerateSetter>(Obj("FramerateSetter")).fps = 60;
     }
 
-    /// <summary>The player's truck, tag player1, with the child the AI trucks find for their crash sound.</summary>
+    /// <summary>
+    /// The player's truck, tag player1, with the child the AI trucks find for their crash sound: driven
+    /// from the axes, or from the canvas's on-screen buttons where TRUCKS_MOBILE is "on", and held by
+    /// CarController's engine cut.
+    /// </summary>
     static GameObject HumanCar()
     {
+        foreach (string b in new[] { "GasButton", "BrakeButton", "LeftTurnButton", "RightTurnButton" })
+            Add<CheckInput>(Obj(b, GameObject.Find("Canvas")));
         GameObject car = Truck("HumanCar", "player1", 0, 0);
         Add<AudioSource>(Obj("AIBigHitLoonAudio", car, 0, 1, 0));
+        CarControllerFoneshale drive = Add<CarControllerFoneshale>(car);
+        drive.mobileInput = System.Environment.GetEnvironmentVariable("TRUCKS_MOBILE") == "on";
+        drive.frontLeftWheel = Wheel(car, "frontLeftWheel");
+        drive.frontRightWheel = Wheel(car, "frontRightWheel");
+        drive.rearLeftWheel = Wheel(car, "rearLeftWheel");
+        drive.rearRightWheel = Wheel(car, "rearRightWheel");
+        drive.wheelCollider = drive.rearLeftWheel;
+        drive.originalpower = 600;
+        drive.waiting = GameObject.Find("/Canvas/WaitingFor");
+        Fill(drive);
+        Hide(drive.skid, drive.greenflag);
+        Add<CarController>(car);
         return car;
+    }
+
+    /// <summary>The stage timer on the truck: countdown, engine hold, sector laps and the reward.</summary>
+    static void StageTimer(GameObject car)
+    {
+        TimerMonsterTruck timer = Fill(Add<TimerMonsterTruck>(car));
+        Hide(timer.restartingame);
     }
 
     static PauseMenu Pause(bool policechase)
@@ -101,24 +130,9 @@ public static class Scenes
     public static void CheckPointMaster()
     {
         Ground();
-        GameObject canvas = Canvas();
+        Canvas();
         GameObject car = HumanCar();
-        string[] buttons = { "GasButton", "BrakeButton", "LeftTurnButton", "RightTurnButton" };
-        foreach (string b in buttons) Add<CheckInput>(Obj(b, canvas));
-
-        CarControllerFoneshale drive = Add<CarControllerFoneshale>(car);
-        drive.frontLeftWheel = Wheel(car, "frontLeftWheel");
-        drive.frontRightWheel = Wheel(car, "frontRightWheel");
-        drive.rearLeftWheel = Wheel(car, "rearLeftWheel");
-        drive.rearRightWheel = Wheel(car, "rearRightWheel");
-        drive.wheelCollider = drive.rearLeftWheel;
-        drive.originalpower = 600;
-        drive.waiting = GameObject.Find("/Canvas/WaitingFor");
-        Fill(drive);
-        Hide(drive.skid, drive.greenflag);
-        TimerMonsterTruck timer = Fill(Add<TimerMonsterTruck>(car));
-        Hide(timer.restartingame);
-        Add<CarController>(car);
+        StageTimer(car);
         Add<BoxColliderSize>(car);
         EnableTruckBody bodies = Fill(Add<EnableTruckBody>(car));
         Hide(bodies.cowtruck, bodies.mtrucktruck, bodies.duke, bodies.rebelholgate, bodies.police, bodies.trucking, bodies.orrtruck,
@@ -191,7 +205,7 @@ public static class Scenes
         Ground();
         Canvas();
         GameObject car = HumanCar();
-        Add<CarController>(car);
+        StageTimer(car);
         LapCounterFone laps = Add<LapCounterFone>(car);
         laps.totallaps = 3;
         laps.totallapstring = "laps";
@@ -206,6 +220,11 @@ public static class Scenes
         arrow.Sector1 = sectors[0].transform; arrow.Sector2 = sectors[1].transform; arrow.Sector3 = sectors[2].transform;
         arrow.fline = finish.transform;
         arrow.sec1 = true;
+        // The arrow's stage-11 targets: markers of the scene, where IfShortClimb moves them.
+        arrow.Sector1movehere = Obj("Sector1movehere", null, 20, 2, 100).transform;
+        arrow.Sector2movehere = Obj("Sector2movehere", null, 20, 2, 200).transform;
+        arrow.Sector3movehere = Obj("Sector3movehere", null, 20, 2, 300).transform;
+        arrow.flinemovehere = Obj("flinemovehere", null, 20, 2, 400).transform;
         Fill(arrow);
 
         GameObject path = Obj("Waypoints");
@@ -216,6 +235,10 @@ public static class Scenes
             typeof(IfShortClimb).GetField("way" + i).SetValue(shortClimb, Obj("Way" + i, path, -30, 0, 50 * i).transform);
             Zone("Checkpoint" + i, "Checkpoint" + i, 30, 60 * i - 10);
         }
+        // The short climb's sectors.
+        shortClimb.sec1 = Obj("sec1", null, -30, 2, 80).transform;
+        shortClimb.sec2 = Obj("sec2", null, -30, 2, 160).transform;
+        shortClimb.sec3 = Obj("sec3", null, -30, 2, 240).transform;
         shortClimb.arrowsec1 = arrow.Sector1movehere; shortClimb.arrowsec2 = arrow.Sector2movehere; shortClimb.arrowsec3 = arrow.Sector3movehere;
         Fill(shortClimb);
         Zone("BrakeZone", "Brake", -20, 150);
@@ -268,7 +291,6 @@ public static class Scenes
         Canvas();
         GameObject car = HumanCar();
         TimerCircuit timer = Fill(Add<TimerCircuit>(car));
-        Add<CarController>(car);
         ArrowCircuit arrow = Add<ArrowCircuit>(car);
         arrow.check1 = true;
         for (int i = 1; i <= 10; i++)
@@ -291,7 +313,6 @@ public static class Scenes
         Ground();
         Canvas();
         GameObject car = HumanCar();
-        Add<CarController>(car);
         GameObject runaway = Truck("Runaway", "Untagged", 0, 100);
         Add<CarController>(runaway);
         Add<ConstantForce>(runaway);
@@ -316,6 +337,7 @@ public static class Scenes
 
         Add<CameraLookAt>(Obj("ChaseCamera", null, 0, 10, -20)).target = runaway.transform;
         Fill(Add<ConnectToGoogleServicesDuke>(Obj("GoogleServices")));
+        Add<FramerateSetter>(Obj("FramerateSetter")).fps = 60;
         Pause(true);
     }
 }

@@ -13,7 +13,7 @@ public class CampaignTests
     [Fact]
     public void CampaignStartsTheFirstLevelForItsFee()
     {
-        OpenCampaign();
+        OpenCampaign(() => PlayerPrefs.SetInt("fps", 45));
         Assert.Equal("Entry Fee 100 Cow Dollars", Game.Text("Campaign/entryfeetxt"));
         Assert.Equal("You will win 300 (600) Cow Dollars", Game.Text("Campaign/rewardtxt"));
         Assert.Equal("Tier 1", Game.Text("Campaign/tiertxt"));
@@ -26,8 +26,9 @@ public class CampaignTests
         Assert.Equal(1, PlayerPrefs.GetInt("stage"));
         Assert.Equal(1, PlayerPrefs.GetInt("SkillLevel"));
         Assert.True(Game.Active("Campaign/StartRace"));
-        Game.Do("click CampaignEditor.StartRacebt");
+        Game.Do("click CampaignEditor.StartRacebt", "wait 0.1");
         Assert.Equal("CheckPointMaster", EngineHost.loadedScene);
+        Assert.Equal(45, Application.targetFrameRate);
     }
 
     [Fact]
@@ -144,7 +145,10 @@ public class CampaignTests
         Assert.Equal("Reward for winning $2000 ($4000)", Game.Text("EventPanel/costtxt"));
         Game.Do("wait 1.2");
         Assert.True(Game.Obj("EventPanel").transform.localScale.x >= 1);
-        Game.Do("click ScaleUpDownandOff.startreward", "click ScaleUpDownandOff.startsrewardrace");
+        Game.Do("click ScaleUpDownandOff.startreward", "click PickTruck.rightarrow", "wait 2");
+        Assert.False(Game.Active("EventPanel"));
+        Assert.True(Game.Active("CarSelectRig/startrewardraces"));
+        Game.Do("click ScaleUpDownandOff.startsrewardrace EventPanel");
         Assert.Equal("RaceFullClimb", EngineHost.loadedScene);
         Assert.Equal(500, PlayerPrefs.GetInt("Money"));
         Assert.Equal(2000, PlayerPrefs.GetInt("Reward"));

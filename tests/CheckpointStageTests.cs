@@ -220,18 +220,16 @@ public class CheckpointStageTests
     [Fact]
     public void OnScreenButtonsDriveInMobileMode()
     {
-        Stage(() => EngineHost.AddScene("CheckPointMaster", () =>
-        {
-            Scenes.CheckPointMaster();
-            GameObject.Find("HumanCar").GetComponent<CarControllerFoneshale>().mobileInput = true;
-        }));
-        Game.Do("wait 3.6", "set GasButton CheckInput.isButtonPressed true", "set RightTurnButton CheckInput.isButtonPressed true", "wait 0.1");
+        Stage(() => Environment.SetEnvironmentVariable("TRUCKS_MOBILE", "on"));
+        Game.Do("wait 3.6", "click CheckInput.ButtonPressed GasButton", "click CheckInput.ButtonPressed RightTurnButton", "wait 0.1");
         CarControllerFoneshale drive = Game.Get<CarControllerFoneshale>("HumanCar");
         Assert.Equal(1, drive.verticalInput);
         Assert.Equal(1, drive.horizontalInput);
         Assert.Equal(500, RearTorque());
-        Game.Do("set BrakeButton CheckInput.isButtonPressed true", "wait 0.1");
+        Game.Do("click CheckInput.ButtonPressed BrakeButton", "wait 0.1");
         Assert.Equal(-1, drive.verticalInput);
+        Game.Do("click CheckInput.ButtonNotPressed GasButton", "click CheckInput.ButtonNotPressed BrakeButton", "wait 0.1");
+        Assert.Equal(0, drive.verticalInput);
     }
 
     [Fact]

@@ -19,8 +19,9 @@ public class CircuitAndChaseTests
         Assert.True(Game.Get<CarController>("HumanCar").engine.cardead);
         Game.Do("wait 2.7");
         Assert.Equal("GO", Game.Text("HumanCar/startcountdown"));
-        Game.Do("wait 0.5");
+        Game.Do("wait 0.5", "axis Vertical 1", "wait 0.1");
         Assert.False(Game.Get<CarController>("HumanCar").engine.cardead);
+        Assert.Equal(500, Game.Get<WheelCollider>("HumanCar/rearLeftWheel").motorTorque);
         Game.Do("wait 5");
         Loop();
         Assert.Equal("1 of 1", Game.Text("HumanCar/lapText"));
@@ -66,7 +67,8 @@ public class CircuitAndChaseTests
     public void ChaseClockRunsAfterTheFirstArrestAndEndsWithANewRecord()
     {
         Chase(2);
-        Game.Do("wait 1");
+        Game.Do("axis Vertical 1", "wait 1");
+        Assert.Equal(500, Game.Get<WheelCollider>("HumanCar/rearLeftWheel").motorTorque);
         Assert.Equal("Dist. 100", Game.Text("HumanCar/distancetxt"));
         Assert.Equal("45", Game.Text("HumanCar/countdowntxt"));
         Assert.True(Game.Active("HumanCar/PoliceLights"));

@@ -22,6 +22,7 @@ static class Game
         SwipeManager.swipeDirection = Swipe.None;
         UnityEngine.Random.InitState(1);
         WebRequest.DefaultWebProxy = new WebProxy(ClosedProxy);
+        Environment.SetEnvironmentVariable("TRUCKS_MOBILE", null);
         Scenes.Register();
         if (before != null) before();
         EngineHost.Load(scene);

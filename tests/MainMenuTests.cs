@@ -154,9 +154,13 @@ public class MainMenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("humantruck"));
         Assert.True(Game.Active("CarSelectRig/carselect"));
         Assert.Equal(11f, Game.Get<Camera>("CarSelectRig/MainCamera").fieldOfView);
-        Assert.Equal(Game.Obj("CarSelectRig/middle").transform.position, Game.Obj("CarSelectRig/camera").transform.position);
+        Assert.True(Vector3.Distance(Game.Obj("middle").transform.position, Game.Obj("CarSelectRig/camera").transform.position) < 0.001f);
+        Game.Do("click PickTruck.rightarrow", "wait 10");
+        Transform rig = Game.Obj("CarSelectRig").transform, duke = Game.Obj("duke").transform;
+        Assert.Equal(new Vector3(-40, 0, 30), duke.position);
+        Assert.True(Vector3.Distance((duke.position - rig.position).normalized, rig.forward) < 0.01f);
         Game.Do("click MainMenuMTM.mainmenubt", "click MainMenuMTM.optionsbt");
-        Assert.Equal(Game.Obj("CarSelectRig/startpos").transform.position, Game.Obj("CarSelectRig/camera").transform.position);
+        Assert.True(Vector3.Distance(Game.Obj("startpos").transform.position, Game.Obj("CarSelectRig/camera").transform.position) < 0.001f);
         Game.Do("click MainMenuMTM.mainmenubt");
         Assert.Equal(41f, Game.Get<Camera>("CarSelectRig/MainCamera").fieldOfView);
         Assert.False(Game.Active("CarSelectRig/carselect"));
@@ -195,14 +199,15 @@ public class MainMenuTests
         Assert.Equal(70f, Game.Obj("DriversColumn").transform.position.x);
         Assert.Equal(200f, Game.Obj("PointsColumn").transform.position.x);
         Assert.Equal(295f, Game.Obj("PositionColumn").transform.position.x);
-        Assert.Equal(60, Application.targetFrameRate);
+        Assert.Equal(30, Application.targetFrameRate);
         Assert.Contains("Open URL: http://www.dirt-racing.example/", Game.Output("tap Link3"));
         Game.Do("click CloseInstructions.DestroyGameObject");
         Assert.Null(GameObject.Find("FirstRunInstructions"));
         GameObject music = Game.Obj("Music");
-        Game.Do("click MainMenuMTM.PoliceChase");
+        Game.Do("click MainMenuMTM.PoliceChase", "wait 0.1");
         Assert.Equal("PoliceChase", EngineHost.loadedScene);
         Assert.True(music != null && music.activeInHierarchy);
+        Assert.Equal(60, Application.targetFrameRate);
     }
 
     [Fact]
@@ -268,12 +273,11 @@ public class MainMenuTests
         for (int level = 21; level <= 30; level++)
         {
             Game.Do("click MainMenuMTM.campaignbt", "wait 0.1");
-            if (level > 21) Game.Do("swipe left");
+            Assert.Equal(level, Game.Get<CampaignEditor>("Campaign").levelnumber);
             Game.Do("click CampaignEditor.StartGame", "click CampaignEditor.StartRacebt", "wait 4");
             for (int gate = 1; gate <= 9; gate++) Game.Do("pass Gate" + gate);
             Game.Do("wait 0.1", "click TimerMonsterTruck.NoThanks", "wait 0.1");
         }
-        Assert.Equal(30, PlayerPrefs.GetInt("LevelNumber"));
         Assert.NotEqual("0:00.0", Game.Text("BestTimesBoard/totaltimestage3"));
         Assert.Equal(Game.Text("BestTimesBoard/times1to5"), Time(PlayerPrefsBoard("YOUR_LEADERBOARD_ID_FASTEST_STAGE3")));
         Assert.Equal(Game.Text("BestTimesBoard/times6to10"), Time(PlayerPrefsBoard("YOUR_LEADERBOARD_ID_FASTEST_STAGE4")));

@@ -13,6 +13,13 @@ public class RaceTests
         Game.Do("pass Sector1 " + car, "pass Sector2 " + car, "pass Sector3 " + car, "pass FinishLine " + car);
     }
 
+    /// <summary>Keeps the lowest motor torque that its wheel had at the end of a frame.</summary>
+    class LowestTorque : MonoBehaviour
+    {
+        public float lowest;
+        void LateUpdate() { lowest = System.Math.Min(lowest, GetComponent<WheelCollider>().motorTorque); }
+    }
+
     static AiCarControllerFone3shale Driver(string truck) { return Game.Get<AiCarControllerFone3shale>("Trucks/" + truck); }
 
     [Fact]
@@ -34,16 +41,14 @@ public class RaceTests
     public void AiTruckBrakesInABrakeZoneOnlyAboveCornerSpeed()
     {
         Race(12);
-        GameObject truck = Game.Obj("Truck1");
-        Collider zone = Game.Get<Collider>("BrakeZone");
-        Game.Do("set Truck1 Rigidbody.velocity 0,0,20");
-        for (int i = 0; i < 20; i++) { truck.SendMessage("OnTriggerStay", zone); EngineHost.Frame(); }
-        Assert.True(Driver("Truck1").brake);
-        Assert.Equal(-1000, Game.Get<WheelCollider>("Truck1/frontLeftWheel").motorTorque);
-        Game.Do("set Truck1 Rigidbody.velocity 0,0,5");
-        for (int i = 0; i < 5; i++) { truck.SendMessage("OnTriggerStay", zone); EngineHost.Frame(); }
+        LowestTorque front = Game.Obj("Truck1/frontLeftWheel").AddComponent<LowestTorque>();
+        Game.Do("set Truck1 Rigidbody.velocity 0,0,20", "pass BrakeZone Truck1 1");
+        Assert.Equal(-1000, front.lowest);
         Assert.False(Driver("Truck1").brake);
         Assert.Equal(0, Game.Get<WheelCollider>("Truck1/frontLeftWheel").motorTorque);
+        front.lowest = 0;
+        Game.Do("set Truck1 Rigidbody.velocity 0,0,5", "pass BrakeZone Truck1 1");
+        Assert.Equal(0, front.lowest);
     }
 
     [Fact]
@@ -95,10 +100,19 @@ public class RaceTests
     public void LapsCountAfterTheSectorsAndTheFinishLineThenSave()
     {
         Race(12);
+        Game.Do("wait 0.1");
+        Assert.Equal("3", Game.Text("HumanCar/startcountdown"));
+        Game.Do("wait 3");
+        Assert.Equal("GO", Game.Text("HumanCar/startcountdown"));
+        Game.Do("axis Vertical 1", "wait 0.6");
+        Assert.Equal(500, Game.Get<WheelCollider>("HumanCar/rearLeftWheel").motorTorque);
+        Assert.Equal("0 MPH", Game.Text("HumanCar/mphText"));
+        Game.Do("wait 4.5");
         Assert.Equal("0 laps", Game.Text("HumanCar/lapText"));
         Game.Do("pass FinishLine");
         Lap();
         Assert.Equal("1 laps", Game.Text("HumanCar/lapText"));
+        Assert.Equal(1, Game.Get<TimerMonsterTruck>("HumanCar").lapsdone);
         Assert.True(Game.Active("HumanCar/two"));
         Lap();
         Lap();
@@ -133,8 +147,13 @@ public class RaceTests
         Game.Do("pass Sector1");
         ArrowRaceMode arrow = Game.Get<ArrowRaceMode>("HumanCar");
         Assert.True(arrow.sec2);
-        Vector3 toSector2 = Game.Obj("Sector2").transform.position - Game.Obj("HumanCar").transform.position;
-        Assert.Equal(Quaternion.LookRotation(toSector2).eulerAngles, Game.Obj("HumanCar/arrow").transform.rotation.eulerAngles);
+        Assert.Equal(Toward("Sector2"), Game.Obj("HumanCar/arrow").transform.rotation.eulerAngles);
+    }
+
+    /// <summary>The turn of an arrow on the player's truck that points at the target.</summary>
+    static Vector3 Toward(string target)
+    {
+        return Quaternion.LookRotation(Game.Obj(target).transform.position - Game.Obj("HumanCar").transform.position).eulerAngles;
     }
 
     [Fact]
@@ -143,7 +162,10 @@ public class RaceTests
         Race(11, 2);
         Assert.Equal(Game.Obj("Way1").transform.position, Game.Obj("Waypoint1").transform.position);
         Assert.Equal(Vector3.one, Game.Obj("Waypoint5").transform.localScale);
-        Assert.Equal(Game.Obj("ShortClimb/sec1").transform.position, Game.Obj("HumanCar/Sector1movehere").transform.position);
+        Assert.Equal(Game.Obj("sec1").transform.position, Game.Obj("Sector1movehere").transform.position);
+        Assert.Equal(Toward("sec1"), Game.Obj("HumanCar/arrow").transform.rotation.eulerAngles);
+        Game.Do("pass Sector1");
+        Assert.Equal(Toward("sec2"), Game.Obj("HumanCar/arrow").transform.rotation.eulerAngles);
         Assert.False(Game.Active("Trucks/Truck5"));
         Assert.True(Game.Active("Trucks/Truck6"));
         Race(12, 1);
