@@ -774,7 +774,9 @@ public class ScaleUpDownandOff : MonoBehaviour
             money = PlayerPrefs.GetInt("Money", 0);
             // The panel is rebuilt at its present size, so a bought event shows its entry and reward.
             float grown = scale;
+            Vector3 shown = transform.localScale;
             OnEnable();
             scale = grown;
+            transform.localScale = shown;
     }  
 }
