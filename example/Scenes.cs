@@ -92,8 +92,9 @@ public static class Scenes
     /// </summary>
     static GameObject HumanCar()
     {
+        GameObject canvas = GameObject.Find("Canvas");
         foreach (string b in new[] { "GasButton", "BrakeButton", "LeftTurnButton", "RightTurnButton" })
-            Add<CheckInput>(Obj(b, GameObject.Find("Canvas")));
+            Add<CheckInput>(Obj(b, canvas));
         GameObject car = Truck("HumanCar", "player1", 0, 0);
         Add<AudioSource>(Obj("AIBigHitLoonAudio", car, 0, 1, 0));
         CarControllerFoneshale drive = Add<CarControllerFoneshale>(car);

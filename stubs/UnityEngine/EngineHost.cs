@@ -196,11 +196,13 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The game time of one frame at the target frame rate (60 where it is unset), before timeScale.</summary>
+        static float FrameStep { get { return Application.targetFrameRate > 0 ? 1f / Application.targetFrameRate : 1f / 60f; } }
+
         /// <summary>One frame: FixedUpdate steps, Update, coroutines, LateUpdate, end of frame.</summary>
         public static void Frame()
         {
-            float step = (Application.targetFrameRate > 0 ? 1f / Application.targetFrameRate : 1f / 60f);
-            float dt = step * Time.timeScale;
+            float dt = FrameStep * Time.timeScale;
             Time.frameCount++;
             time += dt;
             RunStarts();
@@ -233,8 +235,7 @@ namespace UnityEngine
         /// <summary>Runs frames for this much game time at the frame rate (at least one frame).</summary>
         public static void Run(float seconds)
         {
-            float step = Application.targetFrameRate > 0 ? 1f / Application.targetFrameRate : 1f / 60f;
-            int frames = Math.Max(1, (int)Math.Round(seconds / step));
+            int frames = Math.Max(1, (int)Math.Round(seconds / FrameStep));
             for (int i = 0; i < frames && !quitRequested; i++) Frame();
         }
 
