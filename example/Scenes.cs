@@ -215,6 +215,7 @@ public static class Scenes
 
         GameObject[] sectors = new GameObject[3];
         for (int i = 0; i < 3; i++) sectors[i] = Zone("Sector" + (i + 1), "Sector" + (i + 1), 20, 100 * (i + 1));
+        Zone("StartLine", "startrace", 20, 5);
         GameObject finish = Zone("FinishLine", "finishline", 20, 400);
         Add<Laps>(finish);
         ArrowRaceMode arrow = Add<ArrowRaceMode>(car);
@@ -305,6 +306,7 @@ public static class Scenes
             GameObject ai = Truck("Truck" + i, "car" + i, 10 * i, -10);
             Add<LapMonsterTruckHuman>(ai);
         }
+        Zone("StartLine", "startrace", 20, 5);
         Add<LapsBanger>(Zone("FinishLine", "finishline", 0, 20));
         Pause(false);
     }
@@ -314,6 +316,7 @@ public static class Scenes
         Ground();
         Canvas();
         GameObject car = HumanCar();
+        Zone("StartLine", "startrace", 20, 5);
         GameObject runaway = Truck("Runaway", "Untagged", 0, 100);
         Add<CarController>(runaway);
         Add<ConstantForce>(runaway);

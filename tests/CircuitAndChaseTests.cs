@@ -19,9 +19,9 @@ public class CircuitAndChaseTests
         Assert.True(Game.Get<CarController>("HumanCar").engine.cardead);
         Game.Do("wait 2.7");
         Assert.Equal("GO", Game.Text("HumanCar/startcountdown"));
-        Game.Do("wait 0.5", "axis Vertical 1", "wait 0.1");
+        Game.Do("wait 0.5", "axis Vertical 1", "pass StartLine", "wait 0.1");
         Assert.False(Game.Get<CarController>("HumanCar").engine.cardead);
-        Assert.Equal(500, Game.Get<WheelCollider>("HumanCar/rearLeftWheel").motorTorque);
+        Assert.Equal(6000, Game.Get<WheelCollider>("HumanCar/rearLeftWheel").motorTorque);
         Game.Do("wait 5");
         Loop();
         Assert.Equal("1 of 1", Game.Text("HumanCar/lapText"));

@@ -104,8 +104,8 @@ public class RaceTests
         Assert.Equal("3", Game.Text("HumanCar/startcountdown"));
         Game.Do("wait 3");
         Assert.Equal("GO", Game.Text("HumanCar/startcountdown"));
-        Game.Do("axis Vertical 1", "wait 0.6");
-        Assert.Equal(500, Game.Get<WheelCollider>("HumanCar/rearLeftWheel").motorTorque);
+        Game.Do("axis Vertical 1", "pass StartLine", "wait 0.6");
+        Assert.Equal(6000, Game.Get<WheelCollider>("HumanCar/rearLeftWheel").motorTorque);
         Assert.Equal("0 MPH", Game.Text("HumanCar/mphText"));
         Game.Do("wait 4.5");
         Assert.Equal("0 laps", Game.Text("HumanCar/lapText"));
