@@ -303,7 +303,8 @@ public GameObject waiting;
 
         }
 
-		if (speed < 3)
+		// The stuck timer runs only while navigating, so it stays at 0 while a reversal runs.
+		if (speed < 3 && Navigate)
 		{
 			stucktime += Time.deltaTime;
 		} else
@@ -366,19 +367,19 @@ public GameObject waiting;
 		originalpower = 0;
 	}
 
-        if (Navigate)
-		{
-			NavigateTowardsWaypoint();
-
             if (playerRigidbody != null)
             {
                 // 2.237 converts m/s to mph, so 10 m/s reads as 22.37.
                 speed = playerRigidbody.velocity.magnitude * 2.237f; //change to 3.6f for KMPH
             }
 
+        if (Navigate)
+		{
+			NavigateTowardsWaypoint();
+
             if (mphText != null)
             {
-                mphText.text = verticalInput.ToString("F0") + " MPH";
+                mphText.text = speed.ToString("F0") + " MPH";
             }
         }
         // With navigation off and no reversal running, the car drifts left and is slowed to a

@@ -265,6 +265,7 @@ public class CampaignEditor : MonoBehaviour
             {
             watchvideo.SetActive(true);
             }
+            else {watchvideo.SetActive(false);}
         }
         else
         {

@@ -320,7 +320,7 @@ public class CarControllerFoneshale : MonoBehaviour
         if (playerRigidbody != null)
         {
             // Converts m/s to mph, e.g. 20 m/s * 2.237 = 44.7 MPH. FixedUpdate later overwrites
-            // speed with the signed forward component in m/s.
+            // speed with the signed forward component, also in mph.
             speed = playerRigidbody.velocity.magnitude * 2.237f;
         }
         
@@ -438,7 +438,7 @@ public class CarControllerFoneshale : MonoBehaviour
         }
 
         // The car's speed
-        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+        speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
         // Front wheel steering
         frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;
         frontRightWheel.steerAngle = steeringSensitivity * horizontalInput;
@@ -447,6 +447,7 @@ public class CarControllerFoneshale : MonoBehaviour
         // CheckBrakes.
         CheckBrakes();
         CheckMotor();
+        ApplyDownForce();
 
 
         // Slide assist turns on once sideways slip exceeds extradrivenumber (0.4 by default) and

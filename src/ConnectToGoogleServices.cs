@@ -108,8 +108,8 @@ PlayerPrefs.SetInt("FastestStage5",stage5int);
 	
 	
 	// sendscores starts true and is cleared at the end, so every report goes out once, on the
-	// first frame after Start.
-	if (sendscores==true)
+	// first frame after the sign-in has completed.
+	if (sendscores==true && Social.localUser.authenticated)
 
 	{
 

@@ -49,7 +49,7 @@ public class ConnectToGoogleServicesDuke : MonoBehaviour {
 connecttoleaderboard = true;
 
         // Activate above makes Play Games the Social platform, so this is the Play Games user. The
-        // sign-in result is not used.
+        // sign-in result is not used; Update reports the scores once it has completed.
         if (!Social.localUser.authenticated)
         {
             Social.localUser.Authenticate((bool success) =>
@@ -62,8 +62,8 @@ connecttoleaderboard = true;
     void Update()
     {
         // Scores are read from PlayerPrefs when they are sent, not from the fields loaded in
-        // Start.
-        if (sendscores == true)
+        // Start, and wait until the sign-in has completed.
+        if (sendscores == true && Social.localUser.authenticated)
         {
 
             // Reports a new high score

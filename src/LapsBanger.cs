@@ -227,5 +227,29 @@ public class LapsBanger : MonoBehaviour {
 			car10sector1 = false;
 			car10sector2 = false;
 		}
+		
+		//		car11 lap
+		if (other.gameObject.tag == "car11"){
+			if (car11sector1 && car11sector2 ){
+				car11finishline = true;
+				car11lap = car11lap + 1;
+			}
+		}		
+		if (car11finishline == true){
+			car11sector1 = false;
+			car11sector2 = false;
+		}
+		
+		//		car12 lap
+		if (other.gameObject.tag == "car12"){
+			if (car12sector1 && car12sector2 ){
+				car12finishline = true;
+				car12lap = car12lap + 1;
+			}
+		}		
+		if (car12finishline == true){
+			car12sector1 = false;
+			car12sector2 = false;
+		}
 	}
 }

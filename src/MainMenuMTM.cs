@@ -164,6 +164,7 @@ public class MainMenuMTM : MonoBehaviour
         PlayerPrefs.GetFloat("Overall", total);
         smoke = PlayerPrefs.GetInt("smokedetail", 25);
         music = PlayerPrefs.GetInt("music", 0);
+        crashcam = PlayerPrefs.GetInt("crashcam", 0);
         difficulty = PlayerPrefs.GetFloat("difficulty", 0.5f);
         racenumber = PlayerPrefs.GetInt("racenumber1", 0);
         // Resets time scale and volume in case a previous scene left the game paused or muted.

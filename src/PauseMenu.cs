@@ -146,9 +146,9 @@ public string GetHtmlFromUri(string resource)
     }
     
     if (volumeup == true) {
-		// Lerp clamps its factor, so volume reaches 1 at Time.time 3 and stays there. For example,
-		// at 1.5 s it is 0.5.
-		AudioListener.volume = Mathf.Lerp(0f, 1f, Time.time / 3);
+		// Lerp clamps its factor, so volume reaches 1 3 s after the scene loaded and stays there.
+		// For example, at 1.5 s it is 0.5.
+		AudioListener.volume = Mathf.Lerp(0f, 1f, Time.timeSinceLevelLoad / 3);
 		if (AudioListener.volume == 1f) {
 			volumeup = false;
 		}

@@ -420,14 +420,16 @@ public class ScaleUpDownandOff : MonoBehaviour
 	}
     
      /// <summary>
-     /// Shows the no-money notice for 2 seconds, then shrinks this panel and brings the reward list
-     /// back.
+     /// Shows the no-money notice for 2 seconds, then hides both handicap panels, shrinks this panel
+     /// and brings the reward list back.
      /// </summary>
      IEnumerator nomoneyroutine()
 	{
 		nomoney.SetActive(true);
         yield return new WaitForSeconds(2);
         nomoney.SetActive(false);
+        circuithandi.SetActive(false);
+        weighthandi.SetActive(false);
         scaleup = false;
         rewards.SetActive(true);
 	}

@@ -46,6 +46,7 @@ public class TimerCircuit : MonoBehaviour
 
     public bool timertt;
     public int totalTimett;
+    float totalTimems;
     public int besttime;
 
     public float totallaps;
@@ -176,6 +177,7 @@ public class TimerCircuit : MonoBehaviour
             }
 
             totalTimett = 0;
+            totalTimems = 0;
 
             workout = false;
             checkpoint1 = false;
@@ -200,9 +202,10 @@ public class TimerCircuit : MonoBehaviour
 
         if(timertt == true)
         {
-            // Each frame's time is floored to whole milliseconds, so the lap clock runs slightly
-            // slow over many frames.
-            totalTimett += Mathf.FloorToInt(Time.deltaTime *1000) ;
+            // The frames' milliseconds are summed with their fractions, and the lap clock shows
+            // whole milliseconds.
+            totalTimems += Time.deltaTime * 1000;
+            totalTimett = Mathf.FloorToInt(totalTimems);
             int hoursInt = (totalTimett / 60000) % 60;
             int minutesInt = (totalTimett / 1000) % 60;
             int milliSecondsInt = (totalTimett / 100) % 10;

@@ -36,6 +36,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 
 	public bool timertt;
 	public int totalTimett;	
+	float totalTimems;
 	public int besttime;
 	public float totallaps;
 	public int lapsdone = 0;
@@ -309,9 +310,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 				fastest.text = "Fastest 0:00.0";
 			}
 			if (skilllevel == 3) {
-				// The first lap always becomes the best time, replacing whatever record Start
-				// loaded; later laps replace it only when they are faster.
-				if (lapsdone == 1) {
+				// The first lap becomes the best time when no record was loaded (0) or it beats the
+				// record that Start loaded; later laps replace it only when they are faster.
+				if (lapsdone == 1 && (besttime == 0 || lap1 < besttime)) {
 					besttime = lap1;
 				}
 				if (lapsdone == 2 && lap2 < besttime) {
@@ -350,6 +351,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 							// The stage clock restarts from zero each lap, so lap1 to lap3 hold
 							// single-lap times in milliseconds.
 							totalTimett = 0;
+							totalTimems = 0;
 							workout = false;
 							sector1 = false;
 							sector2 = false;
@@ -458,9 +460,10 @@ public class TimerMonsterTruck : MonoBehaviour {
 		}
 
 		if (timertt == true) {
-			// deltaTime is rounded down to whole milliseconds each frame, so the total runs
-			// slightly behind real time.
-			totalTimett += Mathf.FloorToInt (Time.deltaTime * 1000);
+			// The frames' milliseconds are summed with their fractions, and the total is shown in
+			// whole milliseconds.
+			totalTimems += Time.deltaTime * 1000;
+			totalTimett = Mathf.FloorToInt (totalTimems);
 			var mins = totalTimett / 60000 % 60;
 			var secsends = totalTimett / 1000 % 60;
 			var milsecs = totalTimett / 100 % 10;
@@ -525,10 +528,12 @@ public class TimerMonsterTruck : MonoBehaviour {
 			// store milliseconds as integers.
 			float flt = PlayerPrefs.GetFloat ("FastestLap");
 			float currentLapTime = fullTime - lastFLTime;
+			lastlap = currentLapTime;
 			lastLapTimeString = string.Format ("{0:00}:{1:00}:{2:000}", (int)flt / 60, (int)flt % 60, (int)(flt * 1000) % 1000);
 
-			// if this lap time is the fastest lap so far then update player prefs
-			if (bestTime > lastlap && stage1) {				
+			// if this lap time beats the saved fastest lap (none saved reads as 99999 s) then update
+			// player prefs
+			if (PlayerPrefs.GetFloat ("FastestLap", 99999) > lastlap && stage1) {				
 				PlayerPrefs.SetFloat ("FastestLap", (fullTime - lastFLTime));
 				fastest.color = Color.green;
 				bestTime = lastlap;
@@ -536,7 +541,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				//MM:SS:m
 				bestTimeString = string.Format ("{0:00}:{1:00}:{2:000}", (int)bestTime / 60, (int)bestTime % 60, (int)(bestTime * 1000) % 1000);
 			}
-			if (bestTime > lastlap && stage2) {				
+			if (PlayerPrefs.GetFloat ("FastestLap2", 99999) > lastlap && stage2) {				
 				PlayerPrefs.SetFloat ("FastestLap2", (fullTime - lastFLTime));
 				fastest.color = Color.green;
 				bestTime = lastlap;
@@ -545,7 +550,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				bestTimeString = string.Format ("{0:00}:{1:00}:{2:000}", (int)bestTime / 60, (int)bestTime % 60, (int)(bestTime * 1000) % 1000);
 			}
 
-			if (bestTime > lastlap && stage3) {				
+			if (PlayerPrefs.GetFloat ("FastestLap3", 99999) > lastlap && stage3) {				
 				PlayerPrefs.SetFloat ("FastestLap3", (fullTime - lastFLTime));
 				fastest.color = Color.green;
 				bestTime = lastlap;
@@ -553,7 +558,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				//MM:SS:m
 				bestTimeString = string.Format ("{0:00}:{1:00}:{2:000}", (int)bestTime / 60, (int)bestTime % 60, (int)(bestTime * 1000) % 1000);
 			}
-			if (bestTime > lastlap && stage4) {				
+			if (PlayerPrefs.GetFloat ("FastestLap4", 99999) > lastlap && stage4) {				
 				PlayerPrefs.SetFloat ("FastestLap4", (fullTime - lastFLTime));
 				fastest.color = Color.green;
 				bestTime = lastlap;
@@ -561,7 +566,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				//MM:SS:m
 				bestTimeString = string.Format ("{0:00}:{1:00}:{2:000}", (int)bestTime / 60, (int)bestTime % 60, (int)(bestTime * 1000) % 1000);
 			}
-			if (bestTime > lastlap && stage5) {				
+			if (PlayerPrefs.GetFloat ("FastestLap5", 99999) > lastlap && stage5) {				
 				PlayerPrefs.SetFloat ("FastestLap5", (fullTime - lastFLTime));
 				fastest.color = Color.green;
 				bestTime = lastlap;
@@ -569,7 +574,7 @@ public class TimerMonsterTruck : MonoBehaviour {
 				//MM:SS:m
 				bestTimeString = string.Format ("{0:00}:{1:00}:{2:000}", (int)bestTime / 60, (int)bestTime % 60, (int)(bestTime * 1000) % 1000);
 			}
-			if (bestTime > lastlap && stage6) {			
+			if (PlayerPrefs.GetFloat ("FastestLap6", 99999) > lastlap && stage6) {			
 				PlayerPrefs.SetFloat ("FastestLap6", (fullTime - lastFLTime));
 				fastest.color = Color.green;
 				bestTime = lastlap;
@@ -590,6 +595,8 @@ public class TimerMonsterTruck : MonoBehaviour {
 				win = true;
 				StartCoroutine(finishrace ());
 			}
+			// Cleared so that the finish is timed and saved once, not again on every later frame.
+			stagecomplete = false;
 		}
 
 	}

@@ -102,6 +102,8 @@ public class CheckpointStageTests
         Game.Do("wait 1");
         Assert.False(Game.Active("HumanCar/startcountdownobj"));
         Assert.NotEqual("0:00.0", Game.Text("HumanCar/totaltime"));
+        Game.Do("wait 10.3");
+        Assert.InRange(Game.Get<TimerMonsterTruck>("HumanCar").totalTimett, 11950, 12050);
     }
 
     [Fact]
@@ -152,6 +154,27 @@ public class CheckpointStageTests
         Game.Do("wait 4");
         FinishGates(3);
         Assert.Equal(500, PlayerPrefs.GetInt("stage1time"));
+
+        Stage(() => { PlayerPrefs.SetInt("LevelNumber", 21); PlayerPrefs.SetInt("SkillLevel", 3); PlayerPrefs.SetInt("stage1time", 3000); });
+        Game.Do("wait 8.5", "pass Sector1", "pass Sector2", "pass Sector3", "pass FinishLine", "wait 4");
+        Assert.Equal("Fastest 0:03.0", Game.Text("HumanCar/fastest"));
+        FinishGates(9);
+        Assert.Equal(3000, PlayerPrefs.GetInt("stage1time"));
+    }
+
+    [Fact]
+    public void AFinishedStageSavesItsTimeAsTheFastestOnlyWhenBeaten()
+    {
+        Stage();
+        Game.Do("set HumanCar TimerMonsterTruck.stage1 true", "wait 10");
+        FinishGates(3);
+        Game.Do("wait 1");
+        Assert.InRange(PlayerPrefs.GetFloat("FastestLap"), 2f, 2.2f);
+        Stage(() => PlayerPrefs.SetFloat("FastestLap", 1f));
+        Game.Do("set HumanCar TimerMonsterTruck.stage1 true", "wait 10");
+        FinishGates(3);
+        Game.Do("wait 1");
+        Assert.Equal(1f, PlayerPrefs.GetFloat("FastestLap"));
     }
 
     [Fact]
@@ -203,8 +226,11 @@ public class CheckpointStageTests
         Assert.Equal(6000, RearTorque());
         Game.Do("set HumanCar Rigidbody.velocity 0,0,10", "wait 0.05");
         Assert.Equal("22 MPH", Game.Text("HumanCar/mphText"));
-        Game.Do("set HumanCar Rigidbody.velocity 0,0,0", "axis Vertical -1", "wait 0.1");
+        Assert.True(Game.Get<Rigidbody>("HumanCar").velocity.y < 0);
+        Game.Do("set HumanCar Rigidbody.velocity 0,0,2", "axis Vertical -1", "wait 0.1");
         CarControllerFoneshale drive = Game.Get<CarControllerFoneshale>("HumanCar");
+        Assert.False(drive.reverse);
+        Game.Do("set HumanCar Rigidbody.velocity 0,0,0", "wait 0.1");
         Assert.True(drive.reverse);
         Assert.Equal(0.5f, Game.Get<Rigidbody>("HumanCar").drag);
         Assert.Equal(-1000, Game.Get<WheelCollider>("HumanCar/frontLeftWheel").motorTorque);

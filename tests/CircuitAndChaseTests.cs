@@ -29,6 +29,7 @@ public class CircuitAndChaseTests
         Game.Do("pass Checkpoint1", "wait 0.1");
         TimerCircuit timer = Game.Get<TimerCircuit>("HumanCar");
         Assert.Equal(1, timer.lapsdone);
+        Assert.InRange(timer.lap1, 5950, 6050);
         Assert.Equal("Fastest 0:" + (timer.lap1 / 1000).ToString("00") + "." + (timer.lap1 / 100 % 10), Game.Text("HumanCar/fastest"));
         Assert.True(Game.Get<ArrowCircuit>("HumanCar").check2);
         Loop(2);
@@ -36,6 +37,9 @@ public class CircuitAndChaseTests
         Assert.Equal("Finished", Game.Text("HumanCar/lapText"));
         Game.Do("set FinishLine LapsBanger.car1sector1 true", "set FinishLine LapsBanger.car1sector2 true", "pass FinishLine Truck1");
         Assert.Equal(1, Game.Get<LapsBanger>("FinishLine").car1lap);
+        Game.Obj("Truck2").tag = "car11";
+        Game.Do("set FinishLine LapsBanger.car11sector1 true", "set FinishLine LapsBanger.car11sector2 true", "pass FinishLine Truck2");
+        Assert.Equal(1, Game.Get<LapsBanger>("FinishLine").car11lap);
     }
 
     [Fact]

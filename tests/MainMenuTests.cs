@@ -40,9 +40,11 @@ public class MainMenuTests
         {
             PlayerPrefs.SetFloat("fov", 80); PlayerPrefs.SetInt("fps", 60); PlayerPrefs.SetInt("weight", 4000);
             PlayerPrefs.SetInt("secs", 180); PlayerPrefs.SetInt("SkillLevel", 3); PlayerPrefs.SetInt("smokedetail", 0);
+            PlayerPrefs.SetInt("crashcam", 1);
         });
         Game.Do("click MainMenuMTM.upfov", "click MainMenuMTM.upfps", "click MainMenuMTM.upweight", "click MainMenuMTM.upsecs",
-                "click MainMenuMTM.smokechangeminus", "click MainMenuMTM.skilllevelchange");
+                "click MainMenuMTM.smokechangeminus", "click MainMenuMTM.skilllevelchange", "click MainMenuMTM.crashcamonoff");
+        Assert.Equal(0, Game.Get<MainMenuMTM>("MenuManager").crashcam);
         Assert.Equal(80f, PlayerPrefs.GetFloat("fov"));
         Assert.Equal(60, PlayerPrefs.GetInt("fps"));
         Assert.Equal(4000, PlayerPrefs.GetInt("weight"));

@@ -69,6 +69,18 @@ public class RaceTests
     }
 
     [Fact]
+    public void AStuckAiTruckRunsOneReversalAtATime()
+    {
+        Race(12);
+        Game.Do("wait 20.1");
+        Assert.True(Driver("Truck1").Reverseie);
+        Game.Do("wait 1.9");
+        Assert.True(Driver("Truck1").Navigate);
+        Game.Do("set Truck1 AiCarControllerFone3shale.Navigate false", "wait 0.5");
+        Assert.False(Driver("Truck1").Navigate);
+    }
+
+    [Fact]
     public void AiTruckThatStopsNavigatingSlowsToRest()
     {
         Race(12);
@@ -77,6 +89,8 @@ public class RaceTests
         Assert.Equal(0.6f, Game.Get<Rigidbody>("Trucks/Truck1").drag);
         Assert.Equal(0, Game.Get<WheelCollider>("Truck1/rearLeftWheel").motorTorque);
         Assert.Empty(EngineHost.exceptions);
+        Game.Do("set Truck1 Rigidbody.velocity 0,0,10", "wait 0.1");
+        Assert.Equal(-0.3f, Driver("Truck1").verticalInput);
 
         Game.Do("set Truck2 Rigidbody.velocity 0,0,10", "wait 0.1", "set Truck2 AiCarControllerFone3shale.finished true", "wait 0.1");
         Assert.False(Driver("Truck2").Navigate);
