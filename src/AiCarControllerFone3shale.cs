@@ -367,11 +367,11 @@ public GameObject waiting;
 		originalpower = 0;
 	}
 
-            if (playerRigidbody != null)
-            {
-                // 2.237 converts m/s to mph, so 10 m/s reads as 22.37.
-                speed = playerRigidbody.velocity.magnitude * 2.237f; //change to 3.6f for KMPH
-            }
+        if (playerRigidbody != null)
+        {
+            // 2.237 converts m/s to mph, so 10 m/s reads as 22.37.
+            speed = playerRigidbody.velocity.magnitude * 2.237f; //change to 3.6f for KMPH
+        }
 
         if (Navigate)
 		{
