@@ -52,9 +52,9 @@ public class ConnectToGoogleServices : MonoBehaviour {
 	
 	
 	// hillclimb and downhill are in seconds; the three totals are BestTimes' milliseconds. Missing
-	// times default to a very large value rather than 0.
-	stage1=PlayerPrefs.GetFloat("hillclimb",1000000000);
-	stage2=PlayerPrefs.GetFloat("downhill",1000000000);
+	// times default to a very large value rather than 0: 1000000000 ms, which still fits an int.
+	stage1=PlayerPrefs.GetFloat("hillclimb",1000000);
+	stage2=PlayerPrefs.GetFloat("downhill",1000000);
 	stage3int=PlayerPrefs.GetInt("total21to25",1000000000);
 	stage4int=PlayerPrefs.GetInt("total26to30",1000000000);
 	stage5int=PlayerPrefs.GetInt("total21to30",1000000000);

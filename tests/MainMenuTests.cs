@@ -247,6 +247,7 @@ public class MainMenuTests
         Game.Load("MainMenu", () => { PlayerPrefs.SetFloat("hillclimb", 83.4567f); PlayerPrefs.SetInt("stage3time", 81000); });
         Game.Do("wait 0.1");
         Assert.Equal(83456, PlayerPrefs.GetInt("FastestStage1"));
+        Assert.Equal(1000000000, PlayerPrefs.GetInt("FastestStage2"));
         Assert.True(Social.localUser.authenticated);
         Assert.Equal(81000, PlayerPrefsBoard("YOUR_LEADERBOARD_ID_STAGE3"));
         Assert.False(PlayGamesPlatform.Instance.scores.ContainsKey("YOUR_LEADERBOARD_ID_TOTAL_21_TO_30"));
