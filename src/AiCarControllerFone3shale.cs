@@ -152,67 +152,64 @@ public GameObject waiting;
 		rearLeftWheel.suspensionSpring = jointSpring;
 		rearRightWheel.suspensionSpring = jointSpring;
 
-		// The names give the curve's role, not the wheel: FLfriction is forward grip and
-		// FRfriction sideways grip for both front wheels, and RL/RR do the same for the rear
-		// wheels.
-		WheelFrictionCurve FLfriction = new WheelFrictionCurve ();
-		WheelFrictionCurve FRfriction = new WheelFrictionCurve ();
-		WheelFrictionCurve RLfriction = new WheelFrictionCurve ();
-		WheelFrictionCurve RRfriction = new WheelFrictionCurve ();
+		WheelFrictionCurve frontForwardFriction = new WheelFrictionCurve ();
+		WheelFrictionCurve frontSidewaysFriction = new WheelFrictionCurve ();
+		WheelFrictionCurve rearForwardFriction = new WheelFrictionCurve ();
+		WheelFrictionCurve rearSidewaysFriction = new WheelFrictionCurve ();
 
 
-		FLfriction.extremumSlip = 0.4f;
-		FLfriction.extremumValue = 1f;
-		FLfriction.asymptoteSlip = 0.8f;
-		FLfriction.asymptoteValue = 0.5f;
+		frontForwardFriction.extremumSlip = 0.4f;
+		frontForwardFriction.extremumValue = 1f;
+		frontForwardFriction.asymptoteSlip = 0.8f;
+		frontForwardFriction.asymptoteValue = 0.5f;
 
-		FRfriction.extremumSlip = 0.2f;
-		FRfriction.extremumValue = 1f;
-		FRfriction.asymptoteSlip = 0.5f;
-		FRfriction.asymptoteValue = 0.75f;
+		frontSidewaysFriction.extremumSlip = 0.2f;
+		frontSidewaysFriction.extremumValue = 1f;
+		frontSidewaysFriction.asymptoteSlip = 0.5f;
+		frontSidewaysFriction.asymptoteValue = 0.75f;
 
-		RLfriction.extremumSlip = 0.4f;
-		RLfriction.extremumValue = 1f;
-		RLfriction.asymptoteSlip = 0.8f;
-		RLfriction.asymptoteValue = 0.5f;
+		rearForwardFriction.extremumSlip = 0.4f;
+		rearForwardFriction.extremumValue = 1f;
+		rearForwardFriction.asymptoteSlip = 0.8f;
+		rearForwardFriction.asymptoteValue = 0.5f;
 
-		RRfriction.extremumSlip = 0.2f;
-		RRfriction.extremumValue = 1f;
-		RRfriction.asymptoteSlip = 0.5f;
-		RRfriction.asymptoteValue = 0.75f;
+		rearSidewaysFriction.extremumSlip = 0.2f;
+		rearSidewaysFriction.extremumValue = 1f;
+		rearSidewaysFriction.asymptoteSlip = 0.5f;
+		rearSidewaysFriction.asymptoteValue = 0.75f;
 
 
-		FLfriction.stiffness = frontForwardGrip;
-		FRfriction.stiffness = frontSideGrip;
-		RLfriction.stiffness = rearForwardGrip;
+		frontForwardFriction.stiffness = frontForwardGrip;
+		frontSidewaysFriction.stiffness = frontSideGrip;
+		rearForwardFriction.stiffness = rearForwardGrip;
 		// Rear sideways grip and spin damping depend on surface. Shale uses angularDrag 2.1, or
 		// the angular field when nz is set. Tarmac uses rearSideGripTar and 2.5. This must run
 		// before the curves are assigned below, because the wheel keeps its own copy of the curve.
 		if (shale && nz == false) {
-			RRfriction.stiffness = rearSideGrip;
+			rearSidewaysFriction.stiffness = rearSideGrip;
 			GetComponent<Rigidbody> ().angularDrag = 2.1f;
 		}
 			if (shale && nz == true) {
-				RRfriction.stiffness = rearSideGrip;
+				rearSidewaysFriction.stiffness = rearSideGrip;
 				GetComponent<Rigidbody> ().angularDrag = angular;
 			}
 
 		if (!shale)
 		{
-			RRfriction.stiffness = rearSideGripTar;
+			rearSidewaysFriction.stiffness = rearSideGripTar;
 			GetComponent<Rigidbody> ().angularDrag = 2.5f;
 		}
-		frontLeftWheel.forwardFriction = FLfriction;
-		frontLeftWheel.sidewaysFriction = FRfriction;
+		frontLeftWheel.forwardFriction = frontForwardFriction;
+		frontLeftWheel.sidewaysFriction = frontSidewaysFriction;
 
-		frontRightWheel.forwardFriction = FLfriction;
-		frontRightWheel.sidewaysFriction = FRfriction;
+		frontRightWheel.forwardFriction = frontForwardFriction;
+		frontRightWheel.sidewaysFriction = frontSidewaysFriction;
 
-		rearLeftWheel.forwardFriction = RLfriction;
-		rearLeftWheel.sidewaysFriction = RRfriction;
+		rearLeftWheel.forwardFriction = rearForwardFriction;
+		rearLeftWheel.sidewaysFriction = rearSidewaysFriction;
 		
-		rearRightWheel.forwardFriction = RLfriction;
-		rearRightWheel.sidewaysFriction = RRfriction;
+		rearRightWheel.forwardFriction = rearForwardFriction;
+		rearRightWheel.sidewaysFriction = rearSidewaysFriction;
 	}
 
     /// <summary>
