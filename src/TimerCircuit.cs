@@ -144,20 +144,17 @@ public class TimerCircuit : MonoBehaviour
             }
 
 
-            // Formats milliseconds as m:ss.t, e.g. 83450 -> 1:23.4; the first value is minutes
-            // despite its name.
-            int hoursInt = (besttime / 60000) % 60;
-            int minutesInt = (besttime / 1000) % 60;
-            int milliSecondsInt = (besttime / 100) % 10;
-            fastest.text = "Fastest " + string.Format("{0:0}:{1:00}.{2:0}",hoursInt, minutesInt, milliSecondsInt);
+            // Formats milliseconds as m:ss.t, e.g. 83450 -> 1:23.4.
+            int minutes = (besttime / 60000) % 60;
+            int seconds = (besttime / 1000) % 60;
+            int tenths = (besttime / 100) % 10;
+            fastest.text = "Fastest " + string.Format("{0:0}:{1:00}.{2:0}",minutes, seconds, tenths);
             updatefastest = false;
         }
 
         // A lap counts only when checkpoints 1, 4 and 8 were all crossed and workout is still set.
         if(lapcomplete == true && workout == true && checkpoint1 == true && checkpoint4 == true && checkpoint8 == true)
         { 
-            string timerStringLap1 = string.Format ("{0:00}:{1:00}:{2:000}", (int)(fullTime/60), (int)(fullTime%60), (int)(fullTime*1000) % 1000);
-
             // Laps beyond the third are counted but their times are not stored.
             lapsdone ++;
 
@@ -206,10 +203,10 @@ public class TimerCircuit : MonoBehaviour
             // whole milliseconds.
             totalTimems += Time.deltaTime * 1000;
             totalTimett = Mathf.FloorToInt(totalTimems);
-            int hoursInt = (totalTimett / 60000) % 60;
-            int minutesInt = (totalTimett / 1000) % 60;
-            int milliSecondsInt = (totalTimett / 100) % 10;
-            totaltime.text = string.Format("{0:0}:{1:00}.{2:0}",hoursInt, minutesInt, milliSecondsInt);
+            int minutes = (totalTimett / 60000) % 60;
+            int seconds = (totalTimett / 1000) % 60;
+            int tenths = (totalTimett / 100) % 10;
+            totaltime.text = string.Format("{0:0}:{1:00}.{2:0}",minutes, seconds, tenths);
         }
 
         if(raceStarted == false)
@@ -221,7 +218,6 @@ public class TimerCircuit : MonoBehaviour
         gettime = true;
 
         float lastFL = PlayerPrefs.GetFloat("FastestLap");
-        float suck = fullTime - lastFLTime;
 
         lastLapTimeString = string.Format ("{0:00}:{1:00}:{2:000}", (int)(lastFL/60), (int)(lastFL%60), (int)(lastFL*1000) % 1000);
     }

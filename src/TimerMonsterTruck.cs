@@ -117,9 +117,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 				// Millisecond split: 83456 ms gives 83456 / 60000 % 60 = 1 min, 83456 / 1000 % 60
 				// = 23 s, 83456 / 100 % 10 = 4, shown as "1:23.4".
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			}
 		}
 		if (stage == 2) {			
@@ -127,9 +127,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			
 				besttime = PlayerPrefs.GetInt ("stage2time", 99999999);
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			
 			}
 		}
@@ -138,9 +138,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			
 				besttime = PlayerPrefs.GetInt ("stage3time", 99999999);
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			
 			}
 
@@ -150,9 +150,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			
 				besttime = PlayerPrefs.GetInt ("stage4time", 99999999);
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			
 			}
 		}
@@ -161,9 +161,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			
 				besttime = PlayerPrefs.GetInt ("stage5time", 99999999);
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			
 			}
 		}
@@ -172,9 +172,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			
 				besttime = PlayerPrefs.GetInt ("stage6time", 99999999);
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			
 			}
 		}
@@ -183,9 +183,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			
 				besttime = PlayerPrefs.GetInt ("stage7time", 99999999);
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			
 			}
 		}
@@ -194,9 +194,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			
 				besttime = PlayerPrefs.GetInt ("stage8time", 99999999);
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			
 			}
 		}
@@ -205,9 +205,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			
 				besttime = PlayerPrefs.GetInt ("stage9time", 99999999);
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			
 			}
 		}
@@ -216,9 +216,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			
 				besttime = PlayerPrefs.GetInt ("stage10time", 99999999);
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Record " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 			
 			}
 		}
@@ -323,9 +323,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 				}
 
 				var mins = besttime / 60000 % 60;
-				var secsends = besttime / 1000 % 60;
-				var milsecs = besttime / 100 % 10;
-				fastest.text = "Fastest " + string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+				var seconds = besttime / 1000 % 60;
+				var tenths = besttime / 100 % 10;
+				fastest.text = "Fastest " + string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 				updatefastest = false;
 
 			}
@@ -337,7 +337,6 @@ public class TimerMonsterTruck : MonoBehaviour {
 				if(sector1){
 					if (sector2) {
 						if (sector3) {
-							var Fulltm = string.Format("{0:00}:{1:00}:{2:000}", (int)fullTime / 60, (int)fullTime % 60, (int)(fullTime * 1000) % 1000);
 							lapsdone++;
 							if(lapsdone == 1){
 								lap1=totalTimett;
@@ -465,9 +464,9 @@ public class TimerMonsterTruck : MonoBehaviour {
 			totalTimems += Time.deltaTime * 1000;
 			totalTimett = Mathf.FloorToInt (totalTimems);
 			var mins = totalTimett / 60000 % 60;
-			var secsends = totalTimett / 1000 % 60;
-			var milsecs = totalTimett / 100 % 10;
-			totaltime.text = string.Format ("{0:0}:{1:00}.{2:0}", mins, secsends, milsecs);
+			var seconds = totalTimett / 1000 % 60;
+			var tenths = totalTimett / 100 % 10;
+			totaltime.text = string.Format ("{0:0}:{1:00}.{2:0}", mins, seconds, tenths);
 		}
 
 		//get track times
