@@ -206,9 +206,9 @@ public class MainMenuMTM : MonoBehaviour
                         // At most the first 80 characters are read. If the stream returns fewer,
                         // the rest of the buffer stays '\0' and is still appended, so the result
                         // is always 80 characters long on success.
-                        char[] cs = new char[80];
-                        reader.Read(cs, 0, cs.Length);
-                        foreach (char ch in cs)
+                        char[] buffer = new char[80];
+                        reader.Read(buffer, 0, buffer.Length);
+                        foreach (char ch in buffer)
                         {
                             html += ch;
                         }
@@ -544,15 +544,15 @@ public class MainMenuMTM : MonoBehaviour
             // This blocks the main thread while the request runs. The chase only loads when the
             // fetched text contains the marker below, so a captive portal or a redirect page with
             // different content does nothing, and no message is shown either.
-            string g = GetHtmlFromUri("http://google.com");
-            if (g == string.Empty)
+            string html = GetHtmlFromUri("http://google.com");
+            if (html == string.Empty)
             {
                 // The second argument goes to a coroutine that takes no parameters.
                 StartCoroutine("FlashNoInternet", 0);
             }
             else
             {
-                if (g.Contains("schema.org/WebPage"))
+                if (html.Contains("schema.org/WebPage"))
                 {
                     showadvert = true;
                     PlayerPrefs.SetInt("stage", 0);
