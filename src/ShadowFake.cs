@@ -4,7 +4,7 @@ public class ShadowFake : MonoBehaviour
 {
 
     public float height;
-    float monstertruckt;
+    float groundOffset;
     public Transform shadow;
     // Use this for initialization
     void Start()
@@ -22,7 +22,7 @@ public class ShadowFake : MonoBehaviour
         // was last placed.
         if (Physics.Raycast(ray, out hit))
         {
-            height = monstertruckt - hit.distance;
+            height = groundOffset - hit.distance;
 
             shadow.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + height, transform.localPosition.z);
             // Only the truck's yaw is copied, so the shadow keeps its own tilt and roll.
