@@ -45,14 +45,14 @@ public bool dukes;
 	// Slerp with deltaTime eases toward the target. At 60 fps each frame turns about 1/60 of the
 	// remaining angle, so motion slows as it nears.
 	if (looking1 == true) {
-var rotation2 = Quaternion.LookRotation(look1.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+var rotation = Quaternion.LookRotation(look1.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	// The camera position snaps at once; only the rotation is eased.
 	camera.transform.position = startpos.transform.position;
 	}
 	if (looking2 == true) {
-	var rotation3 = Quaternion.LookRotation(look2.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation3, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(look2.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = startpos.transform.position;
 	}
 	
@@ -70,77 +70,77 @@ var rotation2 = Quaternion.LookRotation(look1.position - transform.position);
 	// they were.
 	if (trucknumber == 0) {
 	truckname.text = "Cow Truck";
-	var rotation2 = Quaternion.LookRotation(cowtruck.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(cowtruck.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 	if (trucknumber == 1) {
 	truckname.text = "Monster Truck Truck";
-	var rotation2 = Quaternion.LookRotation(mtrucktruck.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(mtrucktruck.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 	if (trucknumber == 2) {
 	truckname.text = "Monster Duke";
-	var rotation2 = Quaternion.LookRotation(duke.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(duke.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 	if (trucknumber == 3) {
 	truckname.text = "Holgate Truck";
-	var rotation2 = Quaternion.LookRotation(rebelholgate.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(rebelholgate.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 		if (trucknumber == 4) {
 	truckname.text = "Monster Police";
-	var rotation2 = Quaternion.LookRotation(police.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(police.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 	if (trucknumber == 5) {
 	truckname.text = "Pickup Monster";
-	var rotation2 = Quaternion.LookRotation(trucking.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(trucking.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 	if (trucknumber == 6) {
 	truckname.text = "ORR2 Truck";
-	var rotation2 = Quaternion.LookRotation(orrtruck.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(orrtruck.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 	if (trucknumber == 7) {
 	truckname.text = "Banger Monster";
-	var rotation2 = Quaternion.LookRotation(banger.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(banger.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 	if (trucknumber == 8) {
 	truckname.text = "Monster Taxi";
-	var rotation2 = Quaternion.LookRotation(taxi.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(taxi.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}	if (trucknumber == 9) {
 	truckname.text = "School Monster Bus";
-	var rotation2 = Quaternion.LookRotation(monsterbus.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(monsterbus.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}	if (trucknumber == 10) {
 	truckname.text = "Monster Van";
-	var rotation2 = Quaternion.LookRotation(van.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(van.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}	if (trucknumber == 11) {
 	truckname.text = "Monster Speedway";
-	var rotation2 = Quaternion.LookRotation(nascar.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(nascar.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 		if (trucknumber == 12) {
 	truckname.text = "Monster Dicken";
-	var rotation2 = Quaternion.LookRotation(rebeldicken.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(rebeldicken.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = middle.transform.position;
 	}
 	}
@@ -148,8 +148,8 @@ var rotation2 = Quaternion.LookRotation(look1.position - transform.position);
 	// Returns to the start view only when no mode is active. With dukes set, this reset never
 	// runs.
 	if (picking == false && looking1 == false && looking2 == false && dukes == false) {
-	var rotation4 = Quaternion.LookRotation(original.position - transform.position);
- transform.rotation = Quaternion.Slerp(transform.rotation, rotation4, Time.deltaTime * 1f);
+	var rotation = Quaternion.LookRotation(original.position - transform.position);
+ transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 1f);
 	camera.transform.position = startpos.transform.position;
 	// Restores the wide view and far clip range, and brings the main menus back.
 	maincam.fieldOfView = 41f;
