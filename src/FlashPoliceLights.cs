@@ -30,7 +30,7 @@ public class FlashPoliceLights : MonoBehaviour
                 {
                     return;
                 }
-                int index = Mathf.FloorToInt(livery);
+                int index = livery;
                 index %= materials.Length;
                 rend.sharedMaterial = materials[index];
         }
@@ -45,7 +45,7 @@ public class FlashPoliceLights : MonoBehaviour
                 {
                     return;
                 }
-                int index = Mathf.FloorToInt(livery);
+                int index = livery;
                 // With only one material, livery 1 wraps to index 0.
                 index %= materials.Length;
                 rend.sharedMaterial = materials[index];
