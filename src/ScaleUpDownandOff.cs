@@ -660,7 +660,7 @@ public class ScaleUpDownandOff : MonoBehaviour
     /// no message is shown.
     /// </summary>
     public void buywithcowdollars(){
-        if(rewardpicked == 1 && (money) > cost){
+        if(rewardpicked == 1 && money > cost){
             // Money is written before the ownership flag. PlayerPrefs keeps both in memory until
             // it is saved.
             PlayerPrefs.SetInt("Money", money - cost);
@@ -671,7 +671,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 1 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 2 && (money) > cost){
+        if(rewardpicked == 2 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("rookie2", 1);
             buybutton.SetActive(false);
@@ -680,7 +680,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 2 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 3 && (money) > cost){
+        if(rewardpicked == 3 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("semipro1", 1);
             buybutton.SetActive(false);
@@ -689,7 +689,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 3 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }        
-        if(rewardpicked == 4 && (money) > cost){
+        if(rewardpicked == 4 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("semipro2", 1);
             buybutton.SetActive(false);
@@ -698,7 +698,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 4 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 5 && (money) > cost){
+        if(rewardpicked == 5 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("pro1", 1);
             buybutton.SetActive(false);
@@ -707,7 +707,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 5 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 6 && (money) > cost){
+        if(rewardpicked == 6 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("pro2", 1);
             buybutton.SetActive(false);
@@ -716,7 +716,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 6 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 7 && (money) > cost){
+        if(rewardpicked == 7 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("pro3", 1);
             buybutton.SetActive(false);
@@ -725,7 +725,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 7 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 8 && (money) > cost){
+        if(rewardpicked == 8 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("pro4", 1);
             buybutton.SetActive(false);
@@ -734,7 +734,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 8 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 9 && (money) > cost){
+        if(rewardpicked == 9 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("onlinepack1", 1);
             buybutton.SetActive(false);
@@ -743,7 +743,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 9 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 10 && (money) > cost){
+        if(rewardpicked == 10 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("onlinepack2", 1);
             buybutton.SetActive(false);
@@ -752,7 +752,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 10 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 11 && (money) > cost){
+        if(rewardpicked == 11 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             PlayerPrefs.SetInt("onlinepack3", 1);
             buybutton.SetActive(false);
@@ -761,7 +761,7 @@ public class ScaleUpDownandOff : MonoBehaviour
         if(rewardpicked == 11 && money < cost){
             StartCoroutine("nomoneyroutine",0);
         }
-        if(rewardpicked == 12 && (money) > cost){
+        if(rewardpicked == 12 && money > cost){
             PlayerPrefs.SetInt("Money", money - cost);
             
             PlayerPrefs.SetInt("onlinepack4", 1);
